@@ -1,0 +1,174 @@
+using System;
+using System.Windows.Forms;
+using dranolix.Licensing.General;
+using App;
+
+namespace dranolix.Licensing
+{
+    public partial class NetLicenseForm : Form
+    {
+        /// <summary>
+        /// Periodic recheck. It does nothing unless the license is currently available, the handler
+        /// has run, the status is not already expired, and the product is not a trial.
+        /// </summary>
+        private void CheckLicenseStatus(object sender, EventArgs e)
+        {
+            if ((cryptoLicense.licFailureFlag != LicenseStatus.Available) || (currentStatus == LicStatusMode.LicenseHandlerNotRan) ||
+                (currentStatus == LicStatusMode.Expired) || IsTrial)
+                return;
+
+            LicCodeMode lcm = DetermineCodeMode();
+            // Only licenses that support names take the online floating path. All others fall
+            // through to the local refresh further down.
+            if (cryptoLicense.names == true)
+            {
+                if (cryptoLicense.isFloating == true && lcm == LicCodeMode.Floating)
+                {
+                    // If online activation fails, access is closed at once, before any service URL
+                    // or settings path is switched.
+                    if (TryActivateOnline(LicStatusMode.Floating, false, false) == false)
+                    {
+                        currentStatus = LicStatusMode.Expired;
+                        RaiseLicStatus(LicStatusMode.Expired);
+                        ApplyLicenseStatus(currentStatus, false);
+                        DialogResult drActivate = MessageBox.Show(StringTable.Get(13975), StringTable.Get(14068), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        return;
+                    }
+                    // The service URL and settings file are pointed at the floating configuration
+                    // before any request that depends on them.
+                    cryptoLicense.ServiceUrl = GetServiceUrl(LicStatusMode.Floating);
+                    cryptoLicense.SettingsFilePath = GetSettingsFilePath(LicStatusMode.Floating);
+
+                    string ipAdr = "";
+                    bool isNewAd = false;
+                    // Offline runs skip the address check, so isNewAd stays false. The method then
+                    // returns right after a non-empty code is fetched.
+                    if (ConnectivityChecker.IsConnected())
+                    {
+                        ipAdr = RequestLicense(LicStatusMode.Floating, false);
+
+                        // Being connected but getting an empty address from the request is treated
+                        // as loss of the lease.
+                        if (string.IsNullOrEmpty(ipAdr))
+                        {
+                            currentStatus = LicStatusMode.Expired;
+                            RaiseLicStatus(LicStatusMode.Expired);
+                            ApplyLicenseStatus(currentStatus, false);
+                            return;
+                        }
+                        // A changed external address marks a new session. Only that case goes on
+                        // to the availability and usage checks below.
+                        if (cryptoLicense.ExternalIPAdr != ipAdr)
+                        {
+                            isNewAd = true;
+                            cryptoLicense.ExternalIPAdr = ipAdr;
+                        }
+                    }
+
+                    // This runs whether or not the machine is connected. An empty code always
+                    // closes access.
+                    string code = FetchFloatingLicense();
+                    if (code == "")
+                    {
+                        currentStatus = LicStatusMode.Expired;
+                        RaiseLicStatus(LicStatusMode.Expired);
+                        ApplyLicenseStatus(currentStatus, false);
+                        return;
+                    }
+                    if (isNewAd == false)
+                        return;
+                    // The code is stored as the previous one before validation, so it is kept even
+                    // if the checks below close access.
+                    cryptoLicense.PrevFloatingCode = code;
+
+                    //Check Available
+                    string GHOSTnstCheck = string.Empty;
+                    string productName = ProductRegistry.GetProductName(AppId);
+                    if (TryValidateStatus(LicStatusMode.Floating, out GHOSTnstCheck) == false)
+                    {
+                        currentStatus = LicStatusMode.Expired;
+                        RaiseLicStatus(LicStatusMode.Expired);
+                        ApplyLicenseStatus(currentStatus, false);
+                        DialogResult drLists = MessageBox.Show(System.String.Format(StringTable.Get(8132), GHOSTnstCheck), StringTable.Get(5631), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        return;
+                    }
+
+                    int revision = FetchRevision(code, "");
+                    // The usage limit is exclusive. For example, with a limit of 5, a revision of
+                    // 5 already closes access.
+                    if (revision >= cryptoLicense.UsageLimit)
+                    {
+                        currentStatus = LicStatusMode.Expired;
+                        RaiseLicStatus(LicStatusMode.Expired);
+                        ApplyLicenseStatus(currentStatus, false);
+                        DialogResult ds = MessageBox.Show(System.String.Format(StringTable.Get(10900), productName), StringTable.Get(5631), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        return;
+                    }
+                    // A revision of 0 skips the stored-revision comparison.
+                    if (revision > 0)
+                    {
+                        string storedRevision = cryptoLicense.GetStoredRevision();
+                        int current = FetchRevision(code, storedRevision);
+                        // The stored revision is read a second time before access is closed.
+                        // Closing happens only if both reads are below the fetched revision.
+                        if (revision > current)
+                        {
+                            current = FetchRevision(code, storedRevision);
+                            if (revision > current)
+                            {
+                                currentStatus = LicStatusMode.Expired;
+                                RaiseLicStatus(LicStatusMode.Expired);
+                                ApplyLicenseStatus(currentStatus, false);
+                                DialogResult ds = MessageBox.Show(System.String.Format(StringTable.Get(11114), productName), StringTable.Get(5631), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                return;
+                            }
+                        }
+                    }
+                    // Commit runs only after every check has passed. A status other than Floating
+                    // after the refresh shows a warning but does not change currentStatus.
+                    cryptoLicense.Commit();
+                    LicStatusMode lcStat = RefreshLicenseStatus(false, false);
+                    if (lcStat == LicStatusMode.Floating) return;
+                    string strmessage;
+
+                    // For ActivationFailed a localized text is shown. Any other status is shown by
+                    // its enum name.
+                    if (LastLicenseStatus == LicenseStatus.ActivationFailed)
+                        strmessage = StringTable.Get(5417);
+                    else
+                        strmessage = LastLicenseStatus.ToString();
+
+                    DialogResult dr = MessageBox.Show(System.String.Format(StringTable.Get(8757), strmessage), StringTable.Get(5631), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
+            }
+            if (cryptoLicense.names != true)       // The License code does not support names
+            {
+                LicStatusMode tempVar = RefreshLicenseStatus(false, false);
+                if (tempVar == LicStatusMode.Expired)
+                {
+                    currentStatus = LicStatusMode.Expired;
+                    RaiseLicStatus(LicStatusMode.Expired);
+                }
+                else if (tempVar == LicStatusMode.LicenseHandlerNotRan && (cryptoLicense.licFailureFlag != LicenseStatus.Available))
+                {
+                    // Any one of these failure flags is enough to expire the license. Other flags
+                    // leave currentStatus unchanged.
+                    if ((cryptoLicense.licFailureFlag.HasFlag(LicenseStatus.Expired)) ||
+                        (cryptoLicense.licFailureFlag.HasFlag(LicenseStatus.EvaluationExpired)) ||
+                        (cryptoLicense.licFailureFlag.HasFlag(LicenseStatus.EvaluationlTampered)) ||
+                        (cryptoLicense.licFailureFlag.HasFlag(LicenseStatus.UsageDaysExceeded)) ||
+                        (cryptoLicense.licFailureFlag.HasFlag(LicenseStatus.GenericFailure)) ||
+                        (cryptoLicense.licFailureFlag.HasFlag(LicenseStatus.Deactivated)))
+                    {
+                        currentStatus = LicStatusMode.Expired;
+                        RaiseLicStatus(LicStatusMode.Expired);
+                    }
+
+                }
+            }
+        }
+
+        private delegate void LeaseChangedHandler(bool isLeased);
+    }
+}
