@@ -8,10 +8,10 @@ namespace SQLDataCollector
 {
     public partial class MainForm : Form
     {
-        string ServerIP = "analytics.collector.example";
+        string ServerIP = System.Configuration.ConfigurationManager.AppSettings["ServerIP"] ?? "analytics.collector.example";
 
-        string UserId = "<db-user>";
-        string Password = "<db-password>";
+        string UserId = System.Configuration.ConfigurationManager.AppSettings["UserId"] ?? "<db-user>";
+        string Password = System.Configuration.ConfigurationManager.AppSettings["Password"] ?? "<db-password>";
         string DatabaseName = "swanalytics";
         string TableName = "swAnalyticsTable";
 
