@@ -368,6 +368,16 @@ namespace App
 
 
 
+        /// <summary>
+        /// True when a network is there.
+        /// </summary>
+        internal static bool IsConnected()
+        {
+            return NetworkInterface.GetIsNetworkAvailable();
+        }
+
+
+
         internal static string GetHardwareSummary()
 
         {

@@ -104,6 +104,77 @@ namespace App
             return NativeMethods.FindWindow(className, windowName);
         }
 
+        [DllImport("UxTheme.dll", CharSet = CharSet.Unicode)]
+        internal static extern nint OpenThemeData(nint hWnd, string classList);
+
+        [DllImport("UxTheme.dll")]
+        internal static extern int CloseThemeData(nint hTheme);
+
+        [DllImport("UxTheme.dll")]
+        internal static extern int DrawThemeBackgroundEx(
+          nint hTheme,
+          nint hdc,
+          int partId,
+          int stateId,
+          ref NativeRect rect,
+          ref NativeOptions options);
+
+        [DllImport("UxTheme.dll")]
+        internal static extern nint GetThemeSysColorBrush(nint hTheme, int colorId);
+
+        [DllImport("UxTheme.dll")]
+        internal static extern uint GetThemeSysColor(nint hTheme, int colorId);
+
+        [DllImport("UxTheme.dll")]
+        internal static extern bool IsThemeActive();
+
+        [DllImport("User32.dll")]
+        internal static extern int FillRect(nint hdc, ref NativeRect rect, nint brush);
+
+        [DllImport("Gdi32.dll")]
+        internal static extern bool DeleteObject(nint hObject);
+
+        /// <summary>
+        /// A COLORREF: red in the low byte, then green, then blue.
+        /// </summary>
+        internal static uint RGB(byte r, byte g, byte b)
+        {
+            return (uint)(r | (g << 8) | (b << 16));
+        }
+
+        internal static byte GetRValue(uint color)
+        {
+            return (byte)color;
+        }
+
+        internal static byte GetGValue(uint color)
+        {
+            return (byte)(color >> 8);
+        }
+
+        internal static byte GetBValue(uint color)
+        {
+            return (byte)(color >> 16);
+        }
+
+        internal struct NativeRect
+        {
+            public int Left;
+            public int Top;
+            public int Right;
+            public int Bottom;
+        }
+
+        /// <summary>
+        /// The theme background options: its own size, the flags, then the clip rectangle.
+        /// </summary>
+        internal struct NativeOptions
+        {
+            public uint Size;
+            public uint Flags;
+            public NativeRect ClipRect;
+        }
+
         /// <summary>
         /// Field order and types mirror the native COPYDATASTRUCT layout, a pointer-sized id, a
         /// length, then a pointer to the data; reordering breaks the receiver.

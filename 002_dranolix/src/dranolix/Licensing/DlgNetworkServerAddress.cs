@@ -50,7 +50,7 @@ namespace dranolix.Licensing
 
         private bool ValidateData()
         {
-            if (!ActivationCodeDecoder.IsValidIpAddress(txtServerAddress.Text))
+            if (!ActivationCodeDecoder.ValidateIPaddress(txtServerAddress.Text))
             {
                 DialogResult dr = MessageBox.Show(Strings.S_IPADDRESS_ISNOTVALID2, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
@@ -58,7 +58,7 @@ namespace dranolix.Licensing
             // The trimmed port is written back so strPort later holds the same text that passed
             // the range check.
             txtPortNum.Text = txtPortNum.Text.Trim();
-            if (!ActivationCodeDecoder.IsPortNumberInValidRange(txtPortNum.Text))
+            if (!ActivationCodeDecoder.ValidatePort(txtPortNum.Text))
             {
                 DialogResult dr = MessageBox.Show(Strings.S_TCPIPPORTNUM_OUTOFRANGE, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
@@ -69,17 +69,17 @@ namespace dranolix.Licensing
             dpw.Show();
             dpw.Update();
 
-            string startUpTimeInfo = ActivationCodeDecoder.GetStartUpTime(txtServerAddress.Text, txtPortNum.Text) + Strings.S_CLIENTINFO;
+            string startUpTimeInfo = ActivationCodeDecoder.ConvertIpAndPortToUrl(txtServerAddress.Text, txtPortNum.Text) + Strings.S_CLIENTINFO;
             string resultString = Strings.S_FALSE;
             CryptoLicenseEx startUpInfo = new CryptoLicenseEx();
             ProductInfo ls = ProductRegistry.FindProduct(appId);
             startUpInfo.ValidationKey = ls.ValidationKey;
-            startUpInfo.CryptoBlock = startUpTimeInfo;
+            startUpInfo.LicenseServiceUrl = startUpTimeInfo;
             try
             {
-                resultString = startUpInfo.WebExecute(Strings.S_URLEXECUTENETWORK,
+                resultString = startUpInfo.CallWebMethod(Strings.S_URLEXECUTENETWORK,
                     new string[] { Strings.S_PARAMTESTCONNECTION },
-                    new string[] { ActivationCodeDecoder.GetMacAddress(appId) });
+                    new string[] { ActivationCodeDecoder.Encode(appId) });
             }
             catch (System.Net.WebException e)
             {
@@ -87,7 +87,7 @@ namespace dranolix.Licensing
             }
             finally
             {
-                startUpInfo.Dispose();
+                startUpInfo.Destroy();
             }
             dpw.ClosePleaseWaitDialog();
 

@@ -42,7 +42,7 @@ namespace dranolix.Licensing
 			Int16 intMaxApps = cryptoLicense.AppIDMax;
 			Int16 intAppsCount = cryptoLicense.AppIDsCount;
 			DateTime dtOrigDateExpires = cryptoLicense.DateExpires;
-			Boolean blnHasDateExpiresEx = cryptoLicense.HasDateExpiresEx;
+			Boolean blnHasDateExpiresEx = cryptoLicense.HasDateExpires;
 			
 			if (intLicStatusMode == General.LicStatusMode.Online)
 			{
@@ -191,10 +191,10 @@ namespace dranolix.Licensing
 		private void CheckLicense(String strAttributeData)
 		{
 			General.CryptoLicenseEx objTmpCryptoLicense = new General.CryptoLicenseEx();
-			objTmpCryptoLicense.AppId = cryptoLicense.AppId;
-			objTmpCryptoLicense.AttributeType = ProductCodes.Activation;
-			objTmpCryptoLicense.AttributeData = strAttributeData;
-			Boolean blnSuccess = objTmpCryptoLicense.ActivateLicense();
+			objTmpCryptoLicense.ValidationKey = cryptoLicense.ValidationKey;
+			objTmpCryptoLicense.ProductCode = ProductCodes.Activation;
+			objTmpCryptoLicense.PathToLicenseFile = strAttributeData;
+			Boolean blnSuccess = objTmpCryptoLicense.Load();
 			// A stored licence is deleted only when all three hold: it has overage, it has a lease
 			// expiry, and that expiry is already past.
 			if (objTmpCryptoLicense.HasAppIDOverage)
@@ -218,24 +218,24 @@ namespace dranolix.Licensing
 		private String RequestLeasedLicense()
 		{
 			General.CryptoLicenseEx objTmpCryptoLicense = new General.CryptoLicenseEx();
-			objTmpCryptoLicense.AppId = cryptoLicense.AppId;
-			objTmpCryptoLicense.AttributeType = ProductCodes.LeasedLicense;
-			objTmpCryptoLicense.strConnectUrl = GetServiceUrl(General.LicStatusMode.Leased);
-			objTmpCryptoLicense.strLicSrvcSettingsFilePath = GetSettingsFilePath(General.LicStatusMode.Leased);
+			objTmpCryptoLicense.ValidationKey = cryptoLicense.ValidationKey;
+			objTmpCryptoLicense.ProductCode = ProductCodes.LeasedLicense;
+			objTmpCryptoLicense.LicenseServiceUrl = GetServiceUrl(General.LicStatusMode.Leased);
+			objTmpCryptoLicense.SettingsFilePath = GetSettingsFilePath(General.LicStatusMode.Leased);
 			String strError;
 			String strResult = "";
 			// The fetched result is placed on the temporary licence before validation, so the
 			// checks below apply to the leased licence itself.
 			String strLeasedLicense = FetchLeasedLicense();
-			objTmpCryptoLicense.strReturnResult = strLeasedLicense;
+			objTmpCryptoLicense.SerialCode = strLeasedLicense;
 			// The returned string is empty unless validation passes and the server reports
 			// ActivationSucceeded. Callers can treat an empty result as failure.
 			if (TryValidateLicense(objTmpCryptoLicense, General.LicStatusMode.Leased, out strError))
 			{
-				LicenseStatus objLicenseStatus = objTmpCryptoLicense.strConnExLicenseResult;
-				if (objLicenseStatus == LicenseStatus.ActivationSucceeded)
+				LicenseStatus objLicenseStatus = objTmpCryptoLicense.Status;
+				if (objLicenseStatus == LicenseStatus.Valid)
 				{
-					strResult = objTmpCryptoLicense.strReturnResult;
+					strResult = objTmpCryptoLicense.SerialCode;
 				}
 				else
 				{
@@ -257,7 +257,7 @@ namespace dranolix.Licensing
 				DialogResult dlgAnswer = MessageBox.Show(String.Format("Leased deactivation cancelled; client validation fails.\r\n({0})", strError), "Deactivation Verification", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 			// The connect URL is cleared before Destroy.
-			objTmpCryptoLicense.strConnectUrl = "";
+			objTmpCryptoLicense.LicenseServiceUrl = "";
 			objTmpCryptoLicense.Destroy();
 			return strResult;
 		}
@@ -289,13 +289,13 @@ namespace dranolix.Licensing
 				{
 					String result = "";
 					General.CryptoLicenseEx objTmpCryptoLicense = new General.CryptoLicenseEx();
-					objTmpCryptoLicense.AppId = cryptoLicense.AppId;
-					objTmpCryptoLicense.strConnectUrl = GetServiceUrl(General.LicStatusMode.Leased);
+					objTmpCryptoLicense.ValidationKey = cryptoLicense.ValidationKey;
+					objTmpCryptoLicense.LicenseServiceUrl = GetServiceUrl(General.LicStatusMode.Leased);
 					try
 					{
 						// The empty first argument and the fixed field names are sent as given.
 						// Both credentials go to the leased-licence service URL.
-						result = objTmpCryptoLicense.ValidateCredentials("", new string[] { "strUsername", "strPassword" }, new string[] { objUsernamePassword.strUsername, objUsernamePassword.strPassword });
+						result = objTmpCryptoLicense.CallWebMethod("", new string[] { "strUsername", "strPassword" }, new string[] { objUsernamePassword.strUsername, objUsernamePassword.strPassword });
 					}
 					catch (System.Net.WebException)
 					{

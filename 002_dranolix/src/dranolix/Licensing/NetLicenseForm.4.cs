@@ -32,11 +32,11 @@ namespace dranolix.Licensing
             // the requested mode, so validation below runs against that mode's settings and not
             // the previous licence's.
             cryptoLicense.ResetLicense();
-            cryptoLicense.LicenseTypeCode = GetServiceUrl(InitialLicType);
-            cryptoLicense.ClassCode = GetSettingsFilePath(InitialLicType);
+            cryptoLicense.LicenseServiceUrl = GetServiceUrl(InitialLicType);
+            cryptoLicense.SettingsFilePath = GetSettingsFilePath(InitialLicType);
             if (InitialLicType == LicStatusMode.Manual)
             {
-                cryptoLicense.LicenseCode = "";
+                cryptoLicense.licFailureReason = "";
                 String DlgMsg = StringTable.Msg(6195);
                 // The dialog reopens until the licence is activated or the user cancels. Each
                 // continue sets DlgMsg first, so the next pass tells the user why the last code
@@ -63,15 +63,15 @@ namespace dranolix.Licensing
                                 continue;
                             }
                         }
-                        cryptoLicense.SerialNumber = AcSn;
+                        cryptoLicense.SerialCode = AcSn;
                     }
                     catch (Exception)
                     {
                     }
                     // The expiry test applies only when the licence carries an expiry date at all.
-                    if (cryptoLicense.DateExpiresEx)
+                    if (cryptoLicense.HasDateExpires)
                     {
-                        if (cryptoLicense.HasDateExpiresEx)
+                        if (cryptoLicense.LicenseExpired)
                         {
                             DlgMsg = StringTable.Msg(6440);
                             continue;
@@ -84,12 +84,12 @@ namespace dranolix.Licensing
                         DlgMsg = String.Format(StringTable.Msg(6654), ValidationError);
                         continue;
                     }
-                    LicenseStatus LicStat = cryptoLicense.LicenseStatus;
+                    LicenseStatus LicStat = cryptoLicense.Status;
                     // Only Activated loads the code and refreshes the stored state. Any other
                     // status is shown with its numeric value and the dialog reopens.
-                    if (LicStat == LicenseStatus.Activated)
+                    if (LicStat == LicenseStatus.Valid)
                     {
-                        bool CodeLoaded = cryptoLicense.LoadActivationCode();
+                        bool CodeLoaded = cryptoLicense.Save();
                         LicStatusMode LicState = RefreshLicenseStatus(true, true);
                         this.Close();
                         return;
@@ -102,7 +102,7 @@ namespace dranolix.Licensing
                 }
                 // Reached only when the user cancels the dialog. Clearing the serial keeps a
                 // rejected or partly entered code from staying on the licence object.
-                cryptoLicense.SerialNumber = "";
+                cryptoLicense.SerialCode = "";
                 return;
             }
 
@@ -110,7 +110,7 @@ namespace dranolix.Licensing
             String sDlgMsg;
             if (InitialLicType == LicStatusMode.Online)
             {
-                cryptoLicense.LicenseCode = "";
+                cryptoLicense.licFailureReason = "";
                 if (!TryActivateOnline(InitialLicType, false, true))
                 {
                     return;
@@ -144,7 +144,7 @@ namespace dranolix.Licensing
                                 sDlgMsg = String.Format(StringTable.Msg(7176), 4, (int)ActResult);
                                 continue;
                             }
-                            if (cryptoLicense.DateExpiresEx)
+                            if (cryptoLicense.HasDateExpires)
                             {
                                 if (cryptoLicense.LicenseExpired)
                                 {
@@ -156,14 +156,14 @@ namespace dranolix.Licensing
                             // reopens the dialog without activating.
                             if (AppSubId != "")
                             {
-                                if (!UseLicenseSlots(LicStatusMode.Online, cryptoLicense.SerialNumber, AppSubId))
+                                if (!UseLicenseSlots(LicStatusMode.Online, cryptoLicense.SerialCode, AppSubId))
                                 {
                                     sDlgMsg = StringTable.Msg(7584);
                                     continue;
                                 }
                             }
-                            LicenseStatus LicStat = cryptoLicense.LicenseStatus;
-                            if (LicStat != LicenseStatus.Activated)
+                            LicenseStatus LicStat = cryptoLicense.Status;
+                            if (LicStat != LicenseStatus.Valid)
                             {
                                 sDlgMsg = String.Format(StringTable.Msg(7695), 4, (int)LicStat);
                                 continue;
@@ -179,7 +179,7 @@ namespace dranolix.Licensing
                             // the store never holds a refused serial.
                             serialCodeStore.SerialCode = CodeTextBox.Text = SerialCode;
                             serialCodeStore.Save();
-                            bool CodeLoaded = cryptoLicense.LoadActivationCode();
+                            bool CodeLoaded = cryptoLicense.Save();
                             DlgWait.Close();
                             LicStatusMode LicState = RefreshLicenseStatus(true, true);
                             this.Close();
@@ -188,7 +188,7 @@ namespace dranolix.Licensing
                         else
                         {
                             // Cancelling clears the serial so no unvalidated value remains set.
-                            cryptoLicense.SerialNumber = "";
+                            cryptoLicense.SerialCode = "";
                             break;
                         }
                     }
@@ -197,7 +197,7 @@ namespace dranolix.Licensing
             }
             if (InitialLicType == LicStatusMode.Floating)
             {
-                cryptoLicense.LicenseCode = "";
+                cryptoLicense.licFailureReason = "";
                 if (!TryActivateOnline(LicStatusMode.Floating, false, true))
                 {
                     DialogResult dr_e = MessageBox.Show(StringTable.Msg(7942), StringTable.Msg(5396),
@@ -207,7 +207,7 @@ namespace dranolix.Licensing
                 string FiIp = "";
                 // The external address is requested only while online, and an empty reply aborts.
                 // When offline, ExternalIPAdr keeps its earlier value.
-                if (ConnectivityChecker.IsOnline())
+                if (ConnectivityChecker.IsConnected())
                 {
                     FiIp = RequestLicense(LicStatusMode.Floating, false);
                     if (String.IsNullOrEmpty(FiIp))
@@ -221,7 +221,7 @@ namespace dranolix.Licensing
                     DialogResult ret = MessageBox.Show(StringTable.Msg(8049), StringTable.Msg(5396), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
-                cryptoLicense.SerialNumber = FiCode;
+                cryptoLicense.SerialCode = FiCode;
                 string sMsg1;
                 if (!TryValidateStatus(LicStatusMode.Floating, out sMsg1))
                 {
@@ -232,9 +232,9 @@ namespace dranolix.Licensing
                 // registered of 5 total is refused, and LicenseCode is set to the fixed message
                 // text.
                 int TotalRegLicAvailbl = FetchRevision(FiCode, "");
-                if (TotalRegLicAvailbl >= cryptoLicense.NetLicenseSourcesTotal)
+                if (TotalRegLicAvailbl >= cryptoLicense.LicenseCount)
                 {
-                    cryptoLicense.LicenseCode = StringTable.Msg(8239);
+                    cryptoLicense.licFailureReason = StringTable.Msg(8239);
                     DialogResult ret = MessageBox.Show(String.Format(StringTable.Msg(8272), new Object[] { }), StringTable.Msg(5631),
                         MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
@@ -248,13 +248,13 @@ namespace dranolix.Licensing
                     int TotalRegLicAvailbl2 = FetchRevision(FiCode, RegLicInUse);
                     if (TotalRegLicAvailbl > TotalRegLicAvailbl2)
                     {
-                        cryptoLicense.LicenseCode = StringTable.Msg(8239);
+                        cryptoLicense.licFailureReason = StringTable.Msg(8239);
                         DialogResult ret = MessageBox.Show(String.Format(StringTable.Msg(8476), AppN), StringTable.Msg(5631),
                             MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
                     }
                 }
-                bool LicReg = cryptoLicense.LoadActivationCode();
+                bool LicReg = cryptoLicense.Save();
                 // Success is judged only by the refreshed mode being Floating. Anything else
                 // reports the last licence status.
                 LicStatusMode gLic_01 = RefreshLicenseStatus(false, true);
@@ -285,7 +285,7 @@ namespace dranolix.Licensing
             }
             if (InitialLicType == LicStatusMode.Leased)
             {
-                cryptoLicense.LicenseCode = "";
+                cryptoLicense.licFailureReason = "";
                 if (!TryActivateOnline(LicStatusMode.Leased, false, true))
                 {
                     return;
@@ -296,24 +296,24 @@ namespace dranolix.Licensing
                 DlgWait.Show();
                 // Leased requests clear the type and class codes set from the mode above, so the
                 // leased request runs without them.
-                cryptoLicense.LicenseTypeCode = "";
-                cryptoLicense.ClassCode = "";
+                cryptoLicense.LicenseServiceUrl = "";
+                cryptoLicense.SettingsFilePath = "";
                 String LicLer = RequestLeasedLicense();
-                cryptoLicense.SerialNumber = LicLer;
+                cryptoLicense.SerialCode = LicLer;
                 string sMsg1;
                 if (!TryValidateStatus(LicStatusMode.Leased, out sMsg1))
                 {
                     DlgWait.Close();
                     DialogResult ret1 = MessageBox.Show(String.Format(StringTable.Msg(9004), sMsg1), StringTable.Msg(5872), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     // On failure the serial is cleared so the refused leased code is not kept.
-                    cryptoLicense.SerialNumber = "";
+                    cryptoLicense.SerialCode = "";
                     return;
                 }
-                LicenseStatus LicStat = cryptoLicense.LicenseStatus;
+                LicenseStatus LicStat = cryptoLicense.Status;
                 DlgWait.Close();
-                if (LicStat == LicenseStatus.Activated)
+                if (LicStat == LicenseStatus.Valid)
                 {
-                    bool CodeLoaded = cryptoLicense.LoadActivationCode();
+                    bool CodeLoaded = cryptoLicense.Save();
                     LicStatusMode LicState = RefreshLicenseStatus(true, true);
                     this.Close();
                     return;
@@ -322,7 +322,7 @@ namespace dranolix.Licensing
                 {
                     DialogResult ret = MessageBox.Show(String.Format(StringTable.Msg(9097), 6, (int)LicStat),
                         StringTable.Msg(5872), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    cryptoLicense.SerialNumber = "";
+                    cryptoLicense.SerialCode = "";
                     return;
                 }
             }
@@ -364,14 +364,14 @@ namespace dranolix.Licensing
             // defaultText is cleared only after the user confirms.
             defaultText = string.Empty;
 
-            cryptoLicense.LicenseTypeCode = GetServiceUrl(LicMode);
-            cryptoLicense.ClassCode = GetSettingsFilePath(LicMode);
+            cryptoLicense.LicenseServiceUrl = GetServiceUrl(LicMode);
+            cryptoLicense.SettingsFilePath = GetSettingsFilePath(LicMode);
             if (LicMode == LicStatusMode.Manual)
             {
                 string ActCode = cryptoLicense.SerialFromCode();
                 // Without an expiry date, the serial taken from the code is shown so the user can
                 // record it. With an expiry date only a notice is shown.
-                if (!cryptoLicense.DateExpiresEx)
+                if (!cryptoLicense.HasDateExpires)
                 {
                     if (ActCode != "")
                     {
@@ -411,7 +411,7 @@ namespace dranolix.Licensing
 
             if (LicMode == LicStatusMode.Online)
             {
-                if (!cryptoLicense.DateExpiresEx)
+                if (!cryptoLicense.HasDateExpires)
                 {
                     // For an online licence without expiry, deactivation needs the online check to
                     // pass first. If it fails, nothing is released.
@@ -460,7 +460,7 @@ namespace dranolix.Licensing
                 // the serial, in that order, before refreshing.
                 cryptoLicense.ResetLicense();
                 bool Ret = cryptoLicense.CloseFloatingConnection();
-                cryptoLicense.SerialNumber = "";
+                cryptoLicense.SerialCode = "";
                 LicStatusMode LicFailMode1 = RefreshLicenseStatus(false, true);
                 this.Hide();
                 RaiseLicStatus(LicStatusMode.Expired);

@@ -15,7 +15,7 @@ namespace dranolix.Licensing
         bool ValidateLicense(dranolix.Licensing.General.LicStatusMode mode)
         {
             dranolix.Licensing.General.CryptoLicenseEx license = new dranolix.Licensing.General.CryptoLicenseEx();
-            license.IpcBrokerId = cryptoLicense.IpcBrokerId;
+            license.ValidationKey = cryptoLicense.ValidationKey;
             license.ProductCode = ProductCodes.Remote;
 
             bool valid = false;
@@ -25,12 +25,12 @@ namespace dranolix.Licensing
             if (!TryActivateOnline(mode, false, true))
                 return false;
 
-            license.NetworkServer = GetServiceUrl(mode);
+            license.LicenseServiceUrl = GetServiceUrl(mode);
             license.SettingsFilePath = GetSettingsFilePath(mode);
 
             if (mode == dranolix.Licensing.General.LicStatusMode.Online)
             {
-                ActivationResult r = license.LicenseCodeInfo(serialCodeStore.SerialCode);
+                ActivationResult r = license.GenActivationRequest(serialCodeStore.SerialCode);
                 valid = r == ActivationResult.Success;
             }
             else if (mode == dranolix.Licensing.General.LicStatusMode.Floating)
@@ -93,7 +93,7 @@ namespace dranolix.Licensing
                 // The server address is encrypted and the application id is encoded before being
                 // sent. The code is sent as it is.
                 string[] values = new string[] { cryptoLicense.EncryptValue(serverAddress), ActivationCodeDecoder.Encode(AppId), code };
-                validCount = cryptoLicense.CallService("datacntlic4", names, values);
+                validCount = cryptoLicense.CallWebMethod("datacntlic4", names, values);
 
                 // The reply is decrypted before parsing. An exception here is caught and ends in
                 // the -1 result.
@@ -192,7 +192,7 @@ namespace dranolix.Licensing
 
             serialCodeStore = SerialCodeFile.Load(AppId);
 
-            cryptoLicense.IpcBrokerId = brokerId;
+            cryptoLicense.ValidationKey = brokerId;
             cryptoLicense.ProductCode = ProductCodes.Default;
 
             Environment.SpecialFolder specialCommonApplicationData = System.Environment.SpecialFolder.CommonApplicationData;
@@ -261,8 +261,8 @@ namespace dranolix.Licensing
             ctt.SetToolTip(HelpButton, "Click to edit the Internet Address");
 
             string csIP, csPort;
-            ActivationCodeDecoder.SplitAddress(serviceUrl.NetworkURL, out csIP, out csPort);
-            if (ActivationCodeDecoder.IsValidIp(csIP))
+            ActivationCodeDecoder.ConvertUrlToIpAndPort(serviceUrl.NetworkURL, out csIP, out csPort);
+            if (ActivationCodeDecoder.ValidateIPaddress(csIP))
             {
                 KeyTextBox.Text = csIP;
             }
@@ -276,16 +276,16 @@ namespace dranolix.Licensing
                 if (ActivationType == 1 || ActivationType == 2 || ActivationType == 3)
                 {
                     DlgNetworkServerAddress dlgIpPort = new DlgNetworkServerAddress(AppId);
-                    dlgIpPort.strIp = ActivationCodeDecoder.IsValidIp(csIP) ? csIP : "";
+                    dlgIpPort.strIp = ActivationCodeDecoder.ValidateIPaddress(csIP) ? csIP : "";
                     // When the stored port is not valid, 7466 is offered as the default.
-                    dlgIpPort.strPort = ActivationCodeDecoder.IsValidPort(csPort) ? csPort : "7466";
+                    dlgIpPort.strPort = ActivationCodeDecoder.ValidatePort(csPort) ? csPort : "7466";
                     if (dlgIpPort.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
                         KeyTextBox.Text = dlgIpPort.strIp;
                         KeyTextBox.ForeColor = System.Drawing.Color.Black;
                         // The address and port are saved together as one NetworkURL only when the
                         // user confirms the dialog.
-                        serviceUrl.NetworkURL = ActivationCodeDecoder.JoinAddress(dlgIpPort.strIp, dlgIpPort.strPort);
+                        serviceUrl.NetworkURL = ActivationCodeDecoder.ConvertIpAndPortToUrl(dlgIpPort.strIp, dlgIpPort.strPort);
                         serviceUrl.Save();
                     }
                     else
@@ -322,7 +322,6 @@ namespace dranolix.Licensing
 
         void ShowWaitDialog()
         {
-            waitDialog = new DlgPleaseWait(true);
             DialogResult dr = waitDialog.ShowDialog();
         }
 
@@ -336,6 +335,8 @@ namespace dranolix.Licensing
             {
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 
+                // Created before the thread starts, so the close below always reaches this dialog.
+                waitDialog = new DlgPleaseWait(true);
                 waitThread.IsBackground = true;
                 waitThread.Start();
             }
@@ -345,7 +346,7 @@ namespace dranolix.Licensing
             // again below only when the code turns out to be floating.
             cryptoLicense.Destroy();
 
-            cryptoLicense.NetworkServer = "";
+            cryptoLicense.LicenseServiceUrl = "";
             cryptoLicense.SettingsFilePath = "";
             bool bLoadLicense = cryptoLicense.Load();
             dranolix.Licensing.General.LicCodeMode lcm = DetermineCodeMode();
@@ -365,7 +366,7 @@ namespace dranolix.Licensing
             {
                 if(lcm == dranolix.Licensing.General.LicCodeMode.Floating)
                 {
-                    cryptoLicense.NetworkServer = GetServiceUrl(dranolix.Licensing.General.LicStatusMode.Floating);
+                    cryptoLicense.LicenseServiceUrl = GetServiceUrl(dranolix.Licensing.General.LicStatusMode.Floating);
                     cryptoLicense.SettingsFilePath = GetSettingsFilePath(dranolix.Licensing.General.LicStatusMode.Floating);
                 }
                 string s = "";
@@ -384,7 +385,7 @@ namespace dranolix.Licensing
                 }
                 // When both limits apply, the expiry text replaces the usage text, because
                 // limitMsg is overwritten here.
-                if (cryptoLicense.HasDateExpiresEx)
+                if (cryptoLicense.HasDateExpires)
                 {
                     string dateExpire = "Expires: ";
                     DateTime dt = cryptoLicense.DateExpires;
@@ -419,7 +420,7 @@ namespace dranolix.Licensing
                 }
                 else if (lcm == dranolix.Licensing.General.LicCodeMode.Leased)
                 {
-                    s = "Activation will expire on: " + cryptoLicense.LeasedExpirationDate;
+                    s = "Activation will expire on: " + cryptoLicense.LeaseExpires;
                     lsm = Licensing.General.LicStatusMode.Leased;
                 }
                 else
@@ -489,11 +490,11 @@ namespace dranolix.Licensing
         {
             string result = StringTable.Get(5914);
             dranolix.Licensing.General.CryptoLicenseEx cryptoSvr = new Licensing.General.CryptoLicenseEx();
-            cryptoSvr.IpcBrokerId = cryptoLicense.IpcBrokerId;
-            cryptoSvr.NetworkServer = GetServiceUrl(mode);
+            cryptoSvr.ValidationKey = cryptoLicense.ValidationKey;
+            cryptoSvr.LicenseServiceUrl = GetServiceUrl(mode);
             try
             {
-                result = cryptoSvr.CallService(StringTable.Get(10736), new string[] {
+                result = cryptoSvr.CallWebMethod(StringTable.Get(10736), new string[] {
                     StringTable.Get(10009), StringTable.Get(9986), StringTable.Get(10777) }
                 , new string[] {
                     GetSettingsFilePath(mode), cryptoSvr.EncryptValue(code), station }

@@ -33,7 +33,7 @@ namespace dranolix.Licensing
                     // allows online checks and only when NoGuard is false. Each failed step marks
                     // the license Invalid, refreshes the status, shows this form and returns 0,
                     // and no later step runs.
-                    if ((!cryptoLicense.IsEvaluation) && (!NoGuard))
+                    if ((!cryptoLicense.HasEvaluation()) && (!NoGuard))
                     {
                         if (!TryActivateOnline(LicStatusMode.Floating, false, true))
                         {
@@ -48,7 +48,7 @@ namespace dranolix.Licensing
                         // The external address is requested only when IsConnectedLimitless reports
                         // true; otherwise ExternalIPAdr keeps its previous value and the checks go
                         // on.
-                        if (ConnectivityChecker.IsConnectedLimitless())
+                        if (ConnectivityChecker.IsConnected())
                         {
                             string ExternalIPAdr = RequestLicense(LicStatusMode.Floating);
                             if (String.IsNullOrEmpty(ExternalIPAdr))
@@ -72,8 +72,8 @@ namespace dranolix.Licensing
                         LicCodeMode LicCodeType = DetermineCodeMode();
                         if (LicCodeType == LicCodeMode.Floating)
                         {
-                            cryptoLicense.HwHash = GetServiceUrl(LicStatusMode.Floating);
-                            cryptoLicense.SerialNumber = GetSettingsFilePath(LicStatusMode.Floating);
+                            cryptoLicense.LicenseServiceUrl = GetServiceUrl(LicStatusMode.Floating);
+                            cryptoLicense.SettingsFilePath = GetSettingsFilePath(LicStatusMode.Floating);
                         }
 
                         string LicCode = FetchFloatingLicense();
@@ -91,7 +91,7 @@ namespace dranolix.Licensing
                         }
                         // The fetched code is stored before TryValidateStatus and FetchRevision
                         // run, so those later steps see it.
-                        cryptoLicense.licenseInUse = LicCode;
+                        cryptoLicense.SerialCode = LicCode;
 
                         string SN;
                         string LicName = ProductRegistry.GetProductName(AppId);
@@ -111,7 +111,7 @@ namespace dranolix.Licensing
                         // The check fails once the count from FetchRevision reaches MaxSlots. For
                         // example, with MaxSlots 5 a count of 5 is rejected and a count of 4
                         // passes.
-                        if (SlotsRegistryValue >= cryptoLicense.MaxSlots)
+                        if (SlotsRegistryValue >= cryptoLicense.LicenseCount)
                         {
                             currentStatus = LicStatusMode.Invalid;
                             cryptoLicense.licFailureReason = StringTable.GetString(8239);
@@ -128,7 +128,7 @@ namespace dranolix.Licensing
                         // larger.
                         if (SlotsRegistryValue > 0)
                         {
-                            string principalLicCode = cryptoLicense.GetUtilizeLicCode();
+                            string principalLicCode = cryptoLicense.GetRegistredFloatingLic();
                             int principalSlotsRegistryValue = FetchRevision(LicCode, principalLicCode);
 
                             if (SlotsRegistryValue > principalSlotsRegistryValue)
@@ -343,7 +343,7 @@ namespace dranolix.Licensing
             if (LicFailure)
             {
                 LicStatusMode m = RefreshLicenseStatus(false, true);
-                bool bTrial = cryptoLicense.CheckEvaluation();
+                bool bTrial = cryptoLicense.HasEvaluation();
             }
             this.Hide();
             RaiseLicStatus(LicStatusMode.Expired);
@@ -368,7 +368,7 @@ namespace dranolix.Licensing
 
         public void DisposeLicense()
         {
-            cryptoLicense.CloseCryptServerExtended();
+            cryptoLicense.Destroy();
         }
 
         /// <summary>
@@ -397,13 +397,13 @@ namespace dranolix.Licensing
 
             rcrpLic = new CryptoLicenseEx();
 
-            rcrpLic.serialNumber = cryptoLicense.serialNumber;
-            rcrpLic.HwHash = GetServiceUrl(LicStatusMode.Floating);
+            rcrpLic.ValidationKey = cryptoLicense.ValidationKey;
+            rcrpLic.LicenseServiceUrl = GetServiceUrl(LicStatusMode.Floating);
 
             try
             {
-                LicenseCode = rcrpLic.LoadSQL(StringTable.GetString(11680), new string[] { StringTable.GetString(11711), StringTable.GetString(10009) }, new string[] { AppId, GetSettingsFilePath(LicStatusMode.Floating) });
-                LicenseCode = rcrpLic.DecryptAES(LicenseCode);
+                LicenseCode = rcrpLic.CallWebMethod(StringTable.GetString(11680), new string[] { StringTable.GetString(11711), StringTable.GetString(10009) }, new string[] { AppId, GetSettingsFilePath(LicStatusMode.Floating) });
+                LicenseCode = rcrpLic.DecryptValue(LicenseCode);
             }
             catch (System.Net.WebException)
             {
@@ -411,7 +411,7 @@ namespace dranolix.Licensing
             }
             finally
             {
-                rcrpLic.CloseCryptServerExtended();
+                rcrpLic.Destroy();
             }
 
             return LicenseCode;
@@ -428,13 +428,13 @@ namespace dranolix.Licensing
 
             rcrpLic = new CryptoLicenseEx();
 
-            rcrpLic.serialNumber = cryptoLicense.serialNumber;
-            rcrpLic.HwHash = GetServiceUrl(LicStatusMode.Leased);
+            rcrpLic.ValidationKey = cryptoLicense.ValidationKey;
+            rcrpLic.LicenseServiceUrl = GetServiceUrl(LicStatusMode.Leased);
 
             try
             {
-                LicenseCode = rcrpLic.LoadSQL(StringTable.GetString(11841), new string[] { StringTable.GetString(11711), StringTable.GetString(10009) }, new string[] { AppId, GetSettingsFilePath(LicStatusMode.Leased) });
-                LicenseCode = rcrpLic.DecryptAES(LicenseCode);
+                LicenseCode = rcrpLic.CallWebMethod(StringTable.GetString(11841), new string[] { StringTable.GetString(11711), StringTable.GetString(10009) }, new string[] { AppId, GetSettingsFilePath(LicStatusMode.Leased) });
+                LicenseCode = rcrpLic.DecryptValue(LicenseCode);
             }
             catch (System.Net.WebException)
             {
@@ -442,7 +442,7 @@ namespace dranolix.Licensing
             }
             finally
             {
-                rcrpLic.CloseCryptServerExtended();
+                rcrpLic.Destroy();
             }
 
             return LicenseCode;
@@ -473,16 +473,16 @@ namespace dranolix.Licensing
 
             CryptoLicenseEx rcrpLic = new CryptoLicenseEx();
 
-            rcrpLic.serialNumber = cryptoLicense.serialNumber;
-            rcrpLic.HwHash = spName;
+            rcrpLic.ValidationKey = cryptoLicense.ValidationKey;
+            rcrpLic.LicenseServiceUrl = spName;
             bool ERR = false;
 
             try
             {
                 // The settings path is always the floating one here, whatever LicCodeType was
                 // passed.
-                IpAddr = rcrpLic.LoadSQL(StringTable.GetString(12132), new string[] { StringTable.GetString(11711), StringTable.GetString(10009) }, new string[] { AppId, GetSettingsFilePath(LicStatusMode.Floating) });
-                IpAddr = rcrpLic.DecryptAES(IpAddr);
+                IpAddr = rcrpLic.CallWebMethod(StringTable.GetString(12132), new string[] { StringTable.GetString(11711), StringTable.GetString(10009) }, new string[] { AppId, GetSettingsFilePath(LicStatusMode.Floating) });
+                IpAddr = rcrpLic.DecryptValue(IpAddr);
             }
             catch (System.Net.WebException)
             {
@@ -490,14 +490,14 @@ namespace dranolix.Licensing
             }
             finally
             {
-                rcrpLic.CloseCryptServerExtended();
+                rcrpLic.Destroy();
             }
 
             // The wait dialog is closed before the error box is shown, so the two never stand
             // together.
             if (showDlgWait)
             {
-                dlgWait.CloseWait();
+                dlgWait.ClosePleaseWaitDialog();
             }
 
             if (ERR)

@@ -35,7 +35,7 @@ namespace dranolix.Licensing
 			{
 				if (bShowPleaseWait)
 				{
-					pleaseWaitDialog.CloseDialog();
+					pleaseWaitDialog.ClosePleaseWaitDialog();
 				}
 				MessageBox.Show(string.Format(StringTable.GetString(11987), lms == LicStatusMode.Online ? StringTable.GetString(12115) : StringTable.GetString(12100)), StringTable.GetString(5872), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return false;
@@ -61,13 +61,13 @@ namespace dranolix.Licensing
 			{
 				// In finally so the licence object is released on success, on WebException and on
 				// any other exception.
-				crypto.Release();
+				crypto.Destroy();
 			}
 			// The wait dialog is closed before any message box so it does not stay open over the
 			// prompt.
 			if (bShowPleaseWait)
 			{
-				pleaseWaitDialog.CloseDialog();
+				pleaseWaitDialog.ClosePleaseWaitDialog();
 			}
 			// When bShowMessage is false a connection failure gets no separate return. The result
 			// then comes from parsing the default reply.
@@ -106,7 +106,7 @@ namespace dranolix.Licensing
 			}
 			finally
 			{
-				crypto.Release();
+				crypto.Destroy();
 			}
 			return strResult;
 		}
@@ -122,7 +122,7 @@ namespace dranolix.Licensing
 			if (e.KeyCode == Keys.I && e.Modifiers == (Keys.Shift | Keys.Control))
 			{
 				DlgInfo infoDialog = new DlgInfo();
-				infoDialog.strInfo = string.Concat(new object[] { StringTable.GetString(12665), Environment.OSVersion.Version.Major, StringTable.GetString(25), Environment.OSVersion.Version.Minor, StringTable.GetString(12678), ConnectivityChecker.GetStatus() });
+				infoDialog.strInfo = string.Concat(new object[] { StringTable.GetString(12665), Environment.OSVersion.Version.Major, StringTable.GetString(25), Environment.OSVersion.Version.Minor, StringTable.GetString(12678), ConnectivityChecker.GetHardwareSummary() });
 				infoDialog.Show();
 			}
 		}

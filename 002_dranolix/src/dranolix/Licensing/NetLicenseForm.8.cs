@@ -13,16 +13,16 @@ namespace dranolix.Licensing
         /// </summary>
         private void CheckLicenseStatus(object sender, EventArgs e)
         {
-            if ((cryptoLicense.licFailureFlag != LicenseStatus.Available) || (currentStatus == LicStatusMode.LicenseHandlerNotRan) ||
+            if ((cryptoLicense.Status != LicenseStatus.Valid) || (currentStatus == LicStatusMode.LicenseHandlerNotRan) ||
                 (currentStatus == LicStatusMode.Expired) || IsTrial)
                 return;
 
             LicCodeMode lcm = DetermineCodeMode();
             // Only licenses that support names take the online floating path. All others fall
             // through to the local refresh further down.
-            if (cryptoLicense.names == true)
+            if (cryptoLicense.AllowsOnlineCheck == true)
             {
-                if (cryptoLicense.isFloating == true && lcm == LicCodeMode.Floating)
+                if (cryptoLicense.IsNetwork == true && lcm == LicCodeMode.Floating)
                 {
                     // If online activation fails, access is closed at once, before any service URL
                     // or settings path is switched.
@@ -36,7 +36,7 @@ namespace dranolix.Licensing
                     }
                     // The service URL and settings file are pointed at the floating configuration
                     // before any request that depends on them.
-                    cryptoLicense.ServiceUrl = GetServiceUrl(LicStatusMode.Floating);
+                    cryptoLicense.LicenseServiceUrl = GetServiceUrl(LicStatusMode.Floating);
                     cryptoLicense.SettingsFilePath = GetSettingsFilePath(LicStatusMode.Floating);
 
                     string ipAdr = "";
@@ -79,7 +79,7 @@ namespace dranolix.Licensing
                         return;
                     // The code is stored as the previous one before validation, so it is kept even
                     // if the checks below close access.
-                    cryptoLicense.PrevFloatingCode = code;
+                    cryptoLicense.SerialCode = code;
 
                     //Check Available
                     string GHOSTnstCheck = string.Empty;
@@ -96,7 +96,7 @@ namespace dranolix.Licensing
                     int revision = FetchRevision(code, "");
                     // The usage limit is exclusive. For example, with a limit of 5, a revision of
                     // 5 already closes access.
-                    if (revision >= cryptoLicense.UsageLimit)
+                    if (revision >= cryptoLicense.LicenseCount)
                     {
                         currentStatus = LicStatusMode.Expired;
                         RaiseLicStatus(LicStatusMode.Expired);
@@ -107,7 +107,7 @@ namespace dranolix.Licensing
                     // A revision of 0 skips the stored-revision comparison.
                     if (revision > 0)
                     {
-                        string storedRevision = cryptoLicense.GetStoredRevision();
+                        string storedRevision = cryptoLicense.GetRegistredFloatingLic();
                         int current = FetchRevision(code, storedRevision);
                         // The stored revision is read a second time before access is closed.
                         // Closing happens only if both reads are below the fetched revision.
@@ -126,7 +126,7 @@ namespace dranolix.Licensing
                     }
                     // Commit runs only after every check has passed. A status other than Floating
                     // after the refresh shows a warning but does not change currentStatus.
-                    cryptoLicense.Commit();
+                    cryptoLicense.Save();
                     LicStatusMode lcStat = RefreshLicenseStatus(false, false);
                     if (lcStat == LicStatusMode.Floating) return;
                     string strmessage;
@@ -142,7 +142,7 @@ namespace dranolix.Licensing
                     return;
                 }
             }
-            if (cryptoLicense.names != true)       // The License code does not support names
+            if (cryptoLicense.AllowsOnlineCheck != true)       // The License code does not support names
             {
                 LicStatusMode tempVar = RefreshLicenseStatus(false, false);
                 if (tempVar == LicStatusMode.Expired)
@@ -150,16 +150,16 @@ namespace dranolix.Licensing
                     currentStatus = LicStatusMode.Expired;
                     RaiseLicStatus(LicStatusMode.Expired);
                 }
-                else if (tempVar == LicStatusMode.LicenseHandlerNotRan && (cryptoLicense.licFailureFlag != LicenseStatus.Available))
+                else if (tempVar == LicStatusMode.LicenseHandlerNotRan && (cryptoLicense.Status != LicenseStatus.Valid))
                 {
                     // Any one of these failure flags is enough to expire the license. Other flags
                     // leave currentStatus unchanged.
-                    if ((cryptoLicense.licFailureFlag.HasFlag(LicenseStatus.Expired)) ||
-                        (cryptoLicense.licFailureFlag.HasFlag(LicenseStatus.EvaluationExpired)) ||
-                        (cryptoLicense.licFailureFlag.HasFlag(LicenseStatus.EvaluationlTampered)) ||
-                        (cryptoLicense.licFailureFlag.HasFlag(LicenseStatus.UsageDaysExceeded)) ||
-                        (cryptoLicense.licFailureFlag.HasFlag(LicenseStatus.GenericFailure)) ||
-                        (cryptoLicense.licFailureFlag.HasFlag(LicenseStatus.Deactivated)))
+                    if ((cryptoLicense.Status.HasFlag(LicenseStatus.Expired)) ||
+                        (cryptoLicense.Status.HasFlag(LicenseStatus.EvaluationExpired)) ||
+                        (cryptoLicense.Status.HasFlag(LicenseStatus.EvaluationlTampered)) ||
+                        (cryptoLicense.Status.HasFlag(LicenseStatus.UsageDaysExceeded)) ||
+                        (cryptoLicense.Status.HasFlag(LicenseStatus.GenericFailure)) ||
+                        (cryptoLicense.Status.HasFlag(LicenseStatus.Deactivated)))
                     {
                         currentStatus = LicStatusMode.Expired;
                         RaiseLicStatus(LicStatusMode.Expired);

@@ -20,5 +20,28 @@ namespace dranolix.Licensing.Properties
                 return defaultInstance;
             }
         }
+
+        /// <summary>
+        /// With XHASH, the host of the internet licence service (http://XPATH.XHASH:7457/...).
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("licenses")]
+        public string XPATH
+        {
+            get
+            {
+                return ((string)(this["XPATH"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("invalid")]
+        public string XHASH
+        {
+            get
+            {
+                return ((string)(this["XHASH"]));
+            }
+        }
     }
 }

@@ -1,0 +1,40 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using App;
+using dranolix.Licensing;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace dranolix.Licensing.Tests
+{
+    /// <summary>
+    /// Builds the licence dialog as the example host does, and reaches its controls.
+    /// </summary>
+    static class Forms
+    {
+        internal const string Product = "S18540";
+
+        internal static string LicenseFile(string appId)
+        {
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "DRANOLIX", "license", appId, appId + ".lic");
+        }
+
+        internal static NetLicenseForm Create(string appId = Product)
+        {
+            return new NetLicenseForm(appId, ProductRegistry.GetValidationKey(appId));
+        }
+
+        internal static T Get<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        internal static object Call(object owner, string name, params object[] args)
+        {
+            return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
+        }
+    }
+}
