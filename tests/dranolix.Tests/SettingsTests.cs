@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using App;
+using dranolix.Licensing.General;
 using Xunit;
 
 namespace dranolix.Licensing.Tests
@@ -25,8 +26,9 @@ namespace dranolix.Licensing.Tests
             string appId = "SettingsTest";
             string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "DRANOLIX", "Licensing", appId, "appSettings.xml");
             File.Delete(file);
+            string internet = string.Format("http://{0}.{1}:7457/liccontrol/Service.svc", CryptoLicenseEx.XPATH, CryptoLicenseEx.XHASH);
             LicSrvcUrl urls = LicSrvcUrl.Load(appId);
-            Assert.Equal("http://licenses.invalid:7457/liccontrol/Service.svc", urls.InternetURL);
+            Assert.Equal(internet, urls.InternetURL);
             Assert.Equal("", urls.NetworkURL);
 
             urls.NetworkURL = "http://127.0.0.1:7466/liccontrol/Service.svc";
@@ -34,7 +36,7 @@ namespace dranolix.Licensing.Tests
             urls.Save();
             LicSrvcUrl loaded = LicSrvcUrl.Load(appId);
             Assert.Equal("http://127.0.0.1:7466/liccontrol/Service.svc", loaded.NetworkURL);
-            Assert.Equal("http://licenses.invalid:7457/liccontrol/Service.svc", loaded.InternetURL);
+            Assert.Equal(internet, loaded.InternetURL);
 
             File.WriteAllText(file, "<settings");
             Assert.Equal("", LicSrvcUrl.Load(appId).NetworkURL);
