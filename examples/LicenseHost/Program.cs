@@ -31,15 +31,13 @@ namespace LicenseHost
                 Console.WriteLine("LicStatus: " + e.Result);
                 // Closing the dialog hides it and raises the refreshed status: the host then ends.
                 if (shown && !form.Visible)
-                {
                     form.CloseNetLicenseForm();
-                    Application.Exit();
-                }
             };
             Console.WriteLine("CheckLicense: " + form.CheckLicense());
-            form.Show();
             shown = true;
-            Application.Run();
+            form.Show();
+            if (form.Visible)
+                Application.Run(form);
         }
     }
 }
