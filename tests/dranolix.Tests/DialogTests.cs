@@ -1,0 +1,158 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using App;
+using dranolix.Licensing.General;
+using Microsoft.Win32;
+using Xunit;
+
+namespace dranolix.Licensing.Tests
+{
+    public class DialogTests
+    {
+        static NetLicenseForm Open()
+        {
+            NetLicenseForm form = Forms.Create();
+            form.CheckLicense();
+            form.Show();
+            return form;
+        }
+
+        [Fact]
+        public void CopyTakesTheShownCodeAndClearsForAnEmptyOne()
+        {
+            using (NetLicenseForm form = Open())
+            {
+                TextBox machineCode = Forms.Get<TextBox>(form, "MachineCodeTextBox");
+                Dialogs.Click(form, "HelpButton");
+                Assert.Equal(machineCode.Text, Clipboard.GetText());
+                machineCode.Text = "";
+                Dialogs.Click(form, "HelpButton");
+                Assert.False(Clipboard.ContainsText());
+            }
+        }
+
+        [Fact]
+        public void HideRaisesTheStatusAndCloseNetLicenseFormReallyCloses()
+        {
+            FieldInfo dialogShown = typeof(NetLicenseForm).GetField("dialogShown", BindingFlags.Static | BindingFlags.NonPublic);
+            try
+            {
+                using (NetLicenseForm form = Open())
+                {
+                    LicStatusMode? raised = null;
+                    bool closed = false;
+                    form.LicStatus += (s, e) => raised = e.Result;
+                    form.FormClosed += (s, e) => closed = true;
+                    Dialogs.Click(form, "RegisterButton");
+                    Assert.False(form.Visible);
+                    Assert.Equal(LicStatusMode.Invalid, raised);
+
+                    form.Show();
+                    form.CloseNetLicenseForm();
+                    Assert.True(closed);
+                }
+            }
+            finally
+            {
+                dialogShown.SetValue(null, false);
+            }
+        }
+
+        [Fact]
+        public void InfoKeyReadsTheHardwareSummaryWhichFindsNoAdapterHere()
+        {
+            using (NetLicenseForm form = Open())
+            {
+                Forms.Call(form, "OnInfoKeyDown", form, new KeyEventArgs(Keys.I | Keys.Control | Keys.Shift | Keys.Alt));
+                // Without WMI instances the adapter lookup reads past an empty device id.
+                var error = Assert.Throws<TargetInvocationException>(() => Forms.Call(form, "OnInfoKeyDown", form, new KeyEventArgs(Keys.I | Keys.Control | Keys.Shift)));
+                Assert.IsType<ArgumentOutOfRangeException>(error.InnerException);
+            }
+        }
+
+        [Fact]
+        public void PeriodicRecheckIsWiredAndEndsWhenNoLicenceIsInForce()
+        {
+            using (NetLicenseForm form = Open())
+            using (Dialogs dialogs = new Dialogs())
+            {
+                bool raised = false;
+                form.LicStatus += (s, e) => raised = true;
+                Timer timer = Forms.Get<Timer>(form, "RefreshTimer");
+                Assert.True(timer.Enabled);
+                typeof(Timer).GetMethod("OnTick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(timer, new object[] { EventArgs.Empty });
+                Assert.False(raised);
+                Assert.Empty(dialogs.Messages);
+            }
+        }
+
+        [Fact]
+        public void ProductKeySplitsClearsAndChecksThePartLength()
+        {
+            const string key = "ABCD-EFGH-IJKL-MNOP-QRST-UVWX-YZ01-2345";
+            using (DlgProductKey dialog = new DlgProductKey(4, "Key", key))
+            using (Dialogs dialogs = new Dialogs())
+            {
+                Assert.Equal(key, dialog.ProductKey);
+                dialog.ProductKey = "ABCD-EFGH";
+                Assert.Equal(key, dialog.ProductKey);
+
+                dialog.Show();
+                Dialogs.Click(dialog, "Clear_btn");
+                Assert.Equal("-------", dialog.ProductKey);
+                Forms.Get<TextBox>(dialog, "tb__0").Text = "WXYZ";
+                Assert.Same(Forms.Get<TextBox>(dialog, "tb__1"), dialog.ActiveControl);
+
+                Dialogs.Click(dialog, "OK_btn");
+                Application.DoEvents();
+                Assert.Equal(new[] { "Invalid product Key format" }, dialogs.Messages);
+                Assert.Equal(DialogResult.None, dialog.DialogResult);
+
+                dialog.ProductKey = key.Replace("-", "");
+                Dialogs.Click(dialog, "OK_btn");
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            }
+        }
+
+        [Fact]
+        public void InstallDateComesFromTheRegistry()
+        {
+            using (NetLicenseForm form = Forms.Create())
+            {
+                const string path = @"SOFTWARE\Microsoft\Windows NT\CurrentVersion";
+                Assert.Null(Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT"));
+                Assert.Equal(DateTime.MinValue, form.LocalWinInstallDate());
+                try
+                {
+                    Registry.LocalMachine.CreateSubKey(path).SetValue("InstallDate", "86400");
+                    Assert.Equal(new DateTime(1970, 1, 2), form.LocalWinInstallDate());
+                    Assert.Equal(new DateTime(1970, 1, 2).ToString(), form.LocalWinInstallDateAsString());
+                }
+                finally
+                {
+                    Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Microsoft\Windows NT");
+                }
+            }
+        }
+
+        [Fact]
+        public void LogAppendsAndDisposeLicenseDropsTheCode()
+        {
+            using (NetLicenseForm form = Forms.Create())
+            {
+                string log = StringTable.GetString(11628);
+                File.Delete(log);
+                form.LogMessageToFile("one");
+                form.LogMessageToFile("two");
+                Assert.Equal(2, File.ReadAllLines(log).Length);
+                File.Delete(log);
+
+                Assert.NotEqual("", Forms.Get<CryptoLicenseEx>(form, "cryptoLicense").SerialCode);
+                form.DisposeLicense();
+                Assert.Equal("", Forms.Get<CryptoLicenseEx>(form, "cryptoLicense").SerialCode);
+            }
+        }
+    }
+}
