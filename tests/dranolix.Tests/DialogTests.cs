@@ -11,18 +11,11 @@ namespace dranolix.Licensing.Tests
 {
     public class DialogTests
     {
-        static NetLicenseForm Open()
-        {
-            NetLicenseForm form = Forms.Create();
-            form.CheckLicense();
-            form.Show();
-            return form;
-        }
 
         [Fact]
         public void CopyTakesTheShownCodeAndClearsForAnEmptyOne()
         {
-            using (NetLicenseForm form = Open())
+            using (NetLicenseForm form = Forms.Open())
             {
                 TextBox machineCode = Forms.Get<TextBox>(form, "MachineCodeTextBox");
                 Dialogs.Click(form, "HelpButton");
@@ -39,7 +32,7 @@ namespace dranolix.Licensing.Tests
             FieldInfo dialogShown = typeof(NetLicenseForm).GetField("dialogShown", BindingFlags.Static | BindingFlags.NonPublic);
             try
             {
-                using (NetLicenseForm form = Open())
+                using (NetLicenseForm form = Forms.Open())
                 {
                     LicStatusMode? raised = null;
                     bool closed = false;
@@ -63,7 +56,7 @@ namespace dranolix.Licensing.Tests
         [Fact]
         public void InfoKeyReadsTheHardwareSummaryWhichFindsNoAdapterHere()
         {
-            using (NetLicenseForm form = Open())
+            using (NetLicenseForm form = Forms.Open())
             {
                 Forms.Call(form, "OnInfoKeyDown", form, new KeyEventArgs(Keys.I | Keys.Control | Keys.Shift | Keys.Alt));
                 // Without WMI instances the adapter lookup reads past an empty device id.
@@ -75,7 +68,7 @@ namespace dranolix.Licensing.Tests
         [Fact]
         public void PeriodicRecheckIsWiredAndEndsWhenNoLicenceIsInForce()
         {
-            using (NetLicenseForm form = Open())
+            using (NetLicenseForm form = Forms.Open())
             using (Dialogs dialogs = new Dialogs())
             {
                 bool raised = false;

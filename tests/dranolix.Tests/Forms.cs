@@ -27,6 +27,17 @@ namespace dranolix.Licensing.Tests
             return new NetLicenseForm(appId, ProductRegistry.GetValidationKey(appId));
         }
 
+        /// <summary>
+        /// As the example host: the startup check, then the dialog shown.
+        /// </summary>
+        internal static NetLicenseForm Open(string appId = Product)
+        {
+            NetLicenseForm form = Create(appId);
+            form.CheckLicense();
+            form.Show();
+            return form;
+        }
+
         internal static T Get<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);

@@ -18,18 +18,11 @@ namespace dranolix.Licensing.Tests
             service.Clear();
         }
 
-        static NetLicenseForm Open(string appId = Forms.Product)
-        {
-            NetLicenseForm form = Forms.Create(appId);
-            form.CheckLicense();
-            form.Show();
-            return form;
-        }
 
         [Fact]
         public void ActivateEndsAtTheLicenceCheck()
         {
-            using (NetLicenseForm form = Open())
+            using (NetLicenseForm form = Forms.Open())
             using (Dialogs dialogs = new Dialogs())
             {
                 foreach (string button in new[] { "ActivateRightButton", "ActivateLeftButton", "ActivateButton", "ActivateTopButton" })
@@ -43,7 +36,7 @@ namespace dranolix.Licensing.Tests
         [Fact]
         public void ReturnEndsInTheWrongModeMessage()
         {
-            using (NetLicenseForm form = Open())
+            using (NetLicenseForm form = Forms.Open())
             using (Dialogs dialogs = new Dialogs())
             {
                 foreach (string button in new[] { "ContinueButton", "ExitButton", "CancelButton", "ExitTopButton" })
@@ -56,7 +49,7 @@ namespace dranolix.Licensing.Tests
         [Fact]
         public void FloatingServerTestIsRefused()
         {
-            using (NetLicenseForm form = Open())
+            using (NetLicenseForm form = Forms.Open())
             using (Dialogs dialogs = new Dialogs())
             {
                 Dialogs.Click(form, "SerialButton");
@@ -68,7 +61,7 @@ namespace dranolix.Licensing.Tests
         [Fact]
         public void ValidateOnTheServiceIsRefused()
         {
-            using (NetLicenseForm form = Open())
+            using (NetLicenseForm form = Forms.Open())
             using (Dialogs dialogs = new Dialogs())
             {
                 foreach (string button in new[] { "OkButton", "SaveButton", "BrowseButton", "FileButton" })
@@ -82,7 +75,7 @@ namespace dranolix.Licensing.Tests
         [Fact]
         public void ServerAddressDialogChecksAndTestsTheAddress()
         {
-            using (NetLicenseForm form = Open())
+            using (NetLicenseForm form = Forms.Open())
             using (Dialogs dialogs = new Dialogs(dialog =>
             {
                 TextBox ip = Forms.Get<IPAddressControl>(dialog, "txtServerAddress");
@@ -113,7 +106,7 @@ namespace dranolix.Licensing.Tests
         [Fact]
         public void AdminActivationAsksForTheServerAddressWhenRefused()
         {
-            using (NetLicenseForm form = Open())
+            using (NetLicenseForm form = Forms.Open())
             using (Dialogs dialogs = new Dialogs())
             {
                 form.ActivationType = 1;
@@ -127,8 +120,11 @@ namespace dranolix.Licensing.Tests
         [Fact]
         public void OnlineCheckIsFalseOnRefusalAndWithoutAnAddress()
         {
-            using (NetLicenseForm form = Open())
-            using (NetLicenseForm noAddress = Open("S19195"))
+            LicSrvcUrl urls = LicSrvcUrl.Load("S19195");
+            urls.NetworkURL = "";
+            urls.Save();
+            using (NetLicenseForm form = Forms.Open())
+            using (NetLicenseForm noAddress = Forms.Open("S19195"))
             using (Dialogs dialogs = new Dialogs())
             {
                 Assert.False((bool)Forms.Call(form, "TryActivateOnline", LicStatusMode.Floating, false, true));
@@ -141,7 +137,7 @@ namespace dranolix.Licensing.Tests
         [Fact]
         public void RevisionIsUnknownWhenRefused()
         {
-            using (NetLicenseForm form = Open())
+            using (NetLicenseForm form = Forms.Open())
             {
                 Forms.Get<CryptoLicenseEx>(form, "cryptoLicense").LicenseServiceUrl = Service.NetworkUrl + "/CL/platypus.aspx";
                 Assert.Equal(-1, (int)Forms.Call(form, "FetchRevision", "code", ""));

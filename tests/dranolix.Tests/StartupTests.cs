@@ -50,10 +50,8 @@ namespace dranolix.Licensing.Tests
         [Fact]
         public void ComboSelectionSwitchesToTheActivationLayout()
         {
-            using (NetLicenseForm form = Forms.Create())
+            using (NetLicenseForm form = Forms.Open())
             {
-                form.CheckLicense();
-                form.Show();
                 ComboBox first = Forms.Get<ComboBox>(form, "FirstComboBox");
                 Assert.False(first.Visible);
 
