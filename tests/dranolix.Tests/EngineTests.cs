@@ -50,6 +50,13 @@ namespace dranolix.Licensing.Tests
         }
 
         [Fact]
+        public void TrialNeedsTheProductsTrialKey()
+        {
+            Assert.False(new Crypto(0).CheckTrial(Forms.Product));
+            Assert.False(new Crypto(12345).CheckTrial(Forms.Product));
+        }
+
+        [Fact]
         public void LoadSaveAndDeleteWorkOnTheLicenseFile()
         {
             string path = Path.GetTempFileName();
