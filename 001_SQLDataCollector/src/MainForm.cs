@@ -80,7 +80,8 @@ namespace SQLDataCollector
             string ip = "0.0.0.0";
             try
             {
-                ip = new System.Net.WebClient().DownloadString("https://api.ipify.org");
+                using (System.Net.WebClient client = new System.Net.WebClient())
+                    ip = client.DownloadString("https://api.ipify.org");
             }
             catch (Exception ex)
             { 
@@ -135,6 +136,8 @@ namespace SQLDataCollector
             }
             catch (MySqlException ef1)
             { 
+                Command.Dispose();
+                Connecdion.Close();
                 return -2;
             }
             
