@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using App;
@@ -54,14 +55,16 @@ namespace dranolix.Licensing.Tests
         }
 
         [Fact]
-        public void InfoKeyReadsTheHardwareSummaryWhichFindsNoAdapterHere()
+        public void InfoKeyShowsTheHardwareSummary()
         {
             using (NetLicenseForm form = Forms.Open())
             {
                 Forms.Call(form, "OnInfoKeyDown", form, new KeyEventArgs(Keys.I | Keys.Control | Keys.Shift | Keys.Alt));
-                // Without WMI instances the adapter lookup reads past an empty device id.
-                var error = Assert.Throws<TargetInvocationException>(() => Forms.Call(form, "OnInfoKeyDown", form, new KeyEventArgs(Keys.I | Keys.Control | Keys.Shift)));
-                Assert.IsType<ArgumentOutOfRangeException>(error.InnerException);
+                Assert.Empty(Application.OpenForms.OfType<DlgInfo>());
+                // Without WMI instances no adapter is found, and the summary is shown all the same.
+                Forms.Call(form, "OnInfoKeyDown", form, new KeyEventArgs(Keys.I | Keys.Control | Keys.Shift));
+                using (DlgInfo info = Application.OpenForms.OfType<DlgInfo>().Single())
+                    Assert.EndsWith(ConnectivityChecker.GetHardwareSummary(), info.txtInfo.Text);
             }
         }
 

@@ -122,7 +122,16 @@ namespace dranolix.Licensing.Tests
             string secret = new StringCipher("one").Encrypt("licence text");
             Assert.NotEqual("licence text", secret);
             Assert.Equal("licence text", new StringCipher("one").Decrypt(secret));
-            Assert.ThrowsAny<Exception>(() => new StringCipher("two").Decrypt(secret));
+            // A wrong passphrase ends in the cipher's own error, and the files are closed.
+            string failure = StringTable.c979787d20ba54c8235a3c4ae7c2e1e25(1735);
+            Assert.Equal(failure, Assert.ThrowsAny<Exception>(() => new StringCipher("two").Decrypt(secret)).Message);
+            string plain = Path.GetTempFileName(), encrypted = plain + ".enc", decrypted = plain + ".dec";
+            File.WriteAllText(plain, "licence text");
+            new StringCipher("one").EncryptFile(plain, encrypted);
+            Assert.Equal(failure, Assert.ThrowsAny<Exception>(() => new StringCipher("two").DecryptFile(encrypted, decrypted)).Message);
+            File.Open(decrypted, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+            foreach (string file in new[] { plain, encrypted, decrypted })
+                File.Delete(file);
         }
 
         [Fact]

@@ -70,6 +70,7 @@ namespace App
 
         protected override void OnFontChanged(System.EventArgs e)
         {
+            base.OnFontChanged(e);
             // Keeps the size in step with any font change, including one made through the Font
             // property directly rather than ApplyFont.
             this.Size = CalculateSize();
@@ -113,7 +114,7 @@ namespace App
                 e.Graphics.FillRectangle(backBrush, ClientRectangle);
             }
 
-            System.Drawing.StringFormat format = new System.Drawing.StringFormat();
+            using System.Drawing.StringFormat format = new System.Drawing.StringFormat();
             format.Alignment = System.Drawing.StringAlignment.Center;
             using (System.Drawing.SolidBrush textBrush = new System.Drawing.SolidBrush(textColor))
             {
@@ -195,7 +196,7 @@ namespace App
                 }
             }
 
-            System.Drawing.StringFormat format = new System.Drawing.StringFormat();
+            using System.Drawing.StringFormat format = new System.Drawing.StringFormat();
             format.Alignment = System.Drawing.StringAlignment.Center;
             System.Drawing.Color textColor = System.Drawing.Color.FromArgb(NativeMethods.GetRValue(color), NativeMethods.GetGValue(color), NativeMethods.GetBValue(color));
             using (System.Drawing.SolidBrush textBrush = new System.Drawing.SolidBrush(textColor))

@@ -534,44 +534,54 @@ namespace App
 
 
 
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(StringTable.Str(742));
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(StringTable.Str(742)))
 
-            foreach (ManagementObject share in searcher.Get())
+            using (ManagementObjectCollection shares = searcher.Get())
 
-            {
-
-                strDeviceID = share[StringTable.Str(813)].ToString();
-
-            }
-
-
-
-            // Only the one character eight places after the marker is read, so the instance number
-            // is a single digit from 0 to 9. There is no catch here, so a failed query or a
-            // non-digit character is passed to the caller as an exception.
-            int iStart = strDeviceID.IndexOf(StringTable.Str(822)) + 8;
-
-            int iInstance = Convert.ToInt16(strDeviceID.Substring(iStart, 1));
-
-
-
-            searcher = new ManagementObjectSearcher(StringTable.Str(839) + iInstance);
-
-            foreach (ManagementObject share in searcher.Get())
-
-            {
-
-                foreach (ManagementObject x in share.GetRelated(StringTable.Str(924)))
+                foreach (ManagementObject share in shares)
 
                 {
 
-                    sAnswer = (x[StringTable.Str(963)] == null ? String.Empty : x[StringTable.Str(963)]).ToString().Trim();
-
-                    ++iNumOfMac;
+                    strDeviceID = share[StringTable.Str(813)].ToString();
 
                 }
 
-            }
+
+
+            // The instance number is every digit from eight places after the marker on; a device
+            // id without the marker names no adapter. There is no catch here, so a failed query or
+            // a non-digit character is passed to the caller as an exception.
+            int iStart = strDeviceID.IndexOf(StringTable.Str(822));
+
+            if (iStart < 0)
+
+                return string.Empty;
+
+            int iInstance = Convert.ToInt16(new string(strDeviceID.Skip(iStart + 8).TakeWhile(char.IsDigit).ToArray()));
+
+
+
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(StringTable.Str(839) + iInstance))
+
+            using (ManagementObjectCollection shares = searcher.Get())
+
+                foreach (ManagementObject share in shares)
+
+                {
+
+                    using (ManagementObjectCollection related = share.GetRelated(StringTable.Str(924)))
+
+                        foreach (ManagementObject x in related)
+
+                        {
+
+                            sAnswer = (x[StringTable.Str(963)] == null ? String.Empty : x[StringTable.Str(963)]).ToString().Trim();
+
+                            ++iNumOfMac;
+
+                        }
+
+                }
 
 
 
@@ -595,37 +605,45 @@ namespace App
 
 
 
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(StringTable.Str(742));
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(StringTable.Str(742)))
 
-            foreach (ManagementObject share in searcher.Get())
+            using (ManagementObjectCollection shares = searcher.Get())
 
-            {
+                foreach (ManagementObject share in shares)
 
-                strDeviceID = share[StringTable.Str(813)].ToString();
+                {
 
-            }
+                    strDeviceID = share[StringTable.Str(813)].ToString();
 
-
-
-            int iStart = strDeviceID.IndexOf(StringTable.Str(822)) + 8;
-
-            int iInstance = Convert.ToInt16(strDeviceID.Substring(iStart, 1));
+                }
 
 
 
-            searcher = new ManagementObjectSearcher(StringTable.Str(839) + iInstance);
+            int iStart = strDeviceID.IndexOf(StringTable.Str(822));
 
-            foreach (ManagementObject share in searcher.Get())
+            if (iStart < 0)
 
-            {
+                return string.Empty;
 
-                // Unlike GetRelatedAdapterId, this counts the matched instances themselves rather
-                // than their related objects.
-                sAnswer = (share[StringTable.Str(963)] == null ? String.Empty : share[StringTable.Str(963)]).ToString().Trim();
+            int iInstance = Convert.ToInt16(new string(strDeviceID.Skip(iStart + 8).TakeWhile(char.IsDigit).ToArray()));
 
-                ++iNumOfMac;
 
-            }
+
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(StringTable.Str(839) + iInstance))
+
+            using (ManagementObjectCollection shares = searcher.Get())
+
+                foreach (ManagementObject share in shares)
+
+                {
+
+                    // Unlike GetRelatedAdapterId, this counts the matched instances themselves rather
+                    // than their related objects.
+                    sAnswer = (share[StringTable.Str(963)] == null ? String.Empty : share[StringTable.Str(963)]).ToString().Trim();
+
+                    ++iNumOfMac;
+
+                }
 
 
 

@@ -39,8 +39,9 @@ namespace App
             {
                 return;
             }
-            System.Diagnostics.Process process = new System.Diagnostics.Process();
+            using System.Diagnostics.Process process = new System.Diagnostics.Process();
             // Starting a document path relies on the shell's default viewer for that file type.
+            process.StartInfo.UseShellExecute = true;
             process.StartInfo.FileName = path;
             bool started = process.Start();
         }

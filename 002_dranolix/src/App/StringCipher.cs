@@ -187,10 +187,18 @@ namespace App
             {
                 if (rm != null)
                     rm.Clear();
+                if (cunsumerKeyStream != null)
+                {
+                    try
+                    {
+                        cunsumerKeyStream.Close();
+                    }
+                    catch (CryptographicException)
+                    {       //closing retries a final block that failed, and that failure is already reported
+                    }
+                }
                 if (ICryptoTransform != null)
                     ICryptoTransform.Dispose();
-                if (cunsumerKeyStream != null)
-                    cunsumerKeyStream.Close();
                 if (memoryStream != null)
                     memoryStream.Close();
                 if (outStream != null)
