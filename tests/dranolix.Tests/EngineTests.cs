@@ -123,7 +123,7 @@ namespace dranolix.Licensing.Tests
             Assert.NotEqual("licence text", secret);
             Assert.Equal("licence text", new StringCipher("one").Decrypt(secret));
             // A wrong passphrase ends in the cipher's own error, and the files are closed.
-            string failure = StringTable.c979787d20ba54c8235a3c4ae7c2e1e25(1735);
+            string failure = StringTable.GetString(1735);
             Assert.Equal(failure, Assert.ThrowsAny<Exception>(() => new StringCipher("two").Decrypt(secret)).Message);
             string plain = Path.GetTempFileName(), encrypted = plain + ".enc", decrypted = plain + ".dec";
             File.WriteAllText(plain, "licence text");

@@ -91,7 +91,7 @@ namespace App
             }
             catch
             {
-                throw new Exception(StringTable.c979787d20ba54c8235a3c4ae7c2e1e25(1735));
+                throw new Exception(StringTable.GetString(1735));
             }
         }
 
@@ -113,7 +113,7 @@ namespace App
             }
             catch
             {
-                throw new Exception(StringTable.c979787d20ba54c8235a3c4ae7c2e1e25(1735));
+                throw new Exception(StringTable.GetString(1735));
             }
         }
 
@@ -181,7 +181,7 @@ namespace App
             }
             catch
             {
-                throw new Exception(StringTable.c979787d20ba54c8235a3c4ae7c2e1e25(1735));
+                throw new Exception(StringTable.GetString(1735));
             }
             finally
             {

@@ -3,7 +3,7 @@ namespace App
     /// <summary>
     /// Stand-in for the product's hidden string table, which is not part of this repository. It
     /// decodes nothing and holds no text: each id comes back as a placeholder that names it ("S" and
-    /// the id), so distinct ids give distinct strings, safe in file names, URLs and XML. The five
+    /// the id), so distinct ids give distinct strings, safe in file names, URLs and XML. The four
     /// names the files call are one lookup.
     /// </summary>
     internal static class StringTable
@@ -20,7 +20,5 @@ namespace App
         internal static string Str(int id) { return Lookup(id); }
 
         internal static string Msg(int id) { return Lookup(id); }
-
-        internal static string c979787d20ba54c8235a3c4ae7c2e1e25(int id) { return Lookup(id); }
     }
 }
