@@ -68,13 +68,12 @@ namespace SQLDataCollector
                 FirstTimeFlag = false;
             }
             Values = new List<string>();
-            System.DateTime d1 = new System.DateTime();
-            d1 = System.DateTime.Now;
-            string DateValue = d1.Year.ToString() + "-" + d1.Month.ToString() + "-" + d1.Day.ToString();
+            System.DateTime now = System.DateTime.Now;
+            string DateValue = now.Year.ToString() + "-" + now.Month.ToString() + "-" + now.Day.ToString();
             Values.Add(DateValue);
             // Parts are not zero-padded, so 9:07:04 becomes "9:7:4.000000" and the fifth of March
             // becomes year-3-5.
-            string TimeValue = d1.Hour.ToString() + ":" + d1.Minute.ToString() + ":" + d1.Second.ToString() + ".000000";
+            string TimeValue = now.Hour.ToString() + ":" + now.Minute.ToString() + ":" + now.Second.ToString() + ".000000";
             Values.Add(TimeValue);
             // If the lookup fails, the row is still written with this placeholder.
             string ip = "0.0.0.0";
@@ -83,7 +82,7 @@ namespace SQLDataCollector
                 using (System.Net.WebClient client = new System.Net.WebClient())
                     ip = client.DownloadString("https://api.ipify.org");
             }
-            catch (Exception ex)
+            catch (Exception)
             { 
             
             }
@@ -106,22 +105,22 @@ namespace SQLDataCollector
             }
             OutputText += "@value" + (Values.Count - 1) + ")";
             string ConnectionString = "Server=" + ServerIP + ";Uid=" + UserId + ";pwd=" + Password + ";Database=" + DatabaseName + ";SslMode=Preferred";
-            MySqlConnection Connecdion = new MySqlConnection(ConnectionString);
+            MySqlConnection Connection = new MySqlConnection(ConnectionString);
             try
             {
-                if (Connecdion.State != System.Data.ConnectionState.Open)
+                if (Connection.State != System.Data.ConnectionState.Open)
                 {
-                    Connecdion.Open();
+                    Connection.Open();
                 }
             }
-            catch (Exception ef)
+            catch (Exception)
             {
                 // Codes are -1 open, -2 insert, -3 dispose and -4 close; 1 is success. The
                 // constructor ignores them.
                 return -1;
             }
             MySqlCommand Command = new MySqlCommand();
-            Command.Connection = Connecdion;
+            Command.Connection = Connection;
             Command.CommandText = OutputText;
             // Argument text reaches the database only as parameter values, never in the command
             // text.
@@ -134,10 +133,10 @@ namespace SQLDataCollector
             {
                 Command.ExecuteNonQuery();
             }
-            catch (MySqlException ef1)
+            catch (MySqlException)
             { 
                 Command.Dispose();
-                Connecdion.Close();
+                Connection.Close();
                 return -2;
             }
             
@@ -145,19 +144,19 @@ namespace SQLDataCollector
             {
                 Command.Dispose();
             }
-            catch (MySqlException ef3)
+            catch (MySqlException)
             {
                 return -3;
             }
-            // close connecdion
+            // close connection
             try
             {
-                if (Connecdion.State != System.Data.ConnectionState.Closed)
+                if (Connection.State != System.Data.ConnectionState.Closed)
                 {
-                    Connecdion.Close();
+                    Connection.Close();
                 }
             }
-            catch (MySqlException ef2)
+            catch (MySqlException)
             {
                 return -4;
             }
