@@ -43,7 +43,7 @@ namespace App
             // Starting a document path relies on the shell's default viewer for that file type.
             process.StartInfo.UseShellExecute = true;
             process.StartInfo.FileName = path;
-            bool started = process.Start();
+            process.Start();
         }
     }
 }

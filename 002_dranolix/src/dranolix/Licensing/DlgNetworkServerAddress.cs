@@ -52,7 +52,7 @@ namespace dranolix.Licensing
         {
             if (!ActivationCodeDecoder.ValidateIPaddress(txtServerAddress.Text))
             {
-                DialogResult dr = MessageBox.Show(Strings.S_IPADDRESS_ISNOTVALID2, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(Strings.S_IPADDRESS_ISNOTVALID2, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
             }
             // The trimmed port is written back so strPort later holds the same text that passed
@@ -60,7 +60,7 @@ namespace dranolix.Licensing
             txtPortNum.Text = txtPortNum.Text.Trim();
             if (!ActivationCodeDecoder.ValidatePort(txtPortNum.Text))
             {
-                DialogResult dr = MessageBox.Show(Strings.S_TCPIPPORTNUM_OUTOFRANGE, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(Strings.S_TCPIPPORTNUM_OUTOFRANGE, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
             }
             // Update paints the wait dialog now, because the request below blocks the UI thread
@@ -81,7 +81,7 @@ namespace dranolix.Licensing
                     new string[] { Strings.S_PARAMTESTCONNECTION },
                     new string[] { ActivationCodeDecoder.Encode(appId) });
             }
-            catch (System.Net.WebException e)
+            catch (System.Net.WebException)
             {
                 resultString = Strings.S_FALSE;
             }
@@ -95,13 +95,13 @@ namespace dranolix.Licensing
             // any other reply throws FormatException.
             if (!Boolean.Parse(resultString))
             {
-                DialogResult dr = MessageBox.Show(Strings.S_UNABLETOCONNECTTOSERVER,
+                MessageBox.Show(Strings.S_UNABLETOCONNECTTOSERVER,
                     Strings.S_TESTCONNECTION,
                     MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
             }
 
-            DialogResult dr1 = MessageBox.Show(Strings.S_CONNECTEDTOSERVERSUCCESSFULLY,
+            MessageBox.Show(Strings.S_CONNECTEDTOSERVERSUCCESSFULLY,
                 Strings.S_TESTCONNECTION,
                 MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             return true;
@@ -133,7 +133,7 @@ namespace dranolix.Licensing
         private void btnTestConnection_Click(object sender, EventArgs e)
         {
             // The result is not used; the test only reports through its message boxes.
-            bool bRet = ValidateData();
+            ValidateData();
         }
 
         private void btnHelp_Click(object sender, EventArgs e)

@@ -107,7 +107,7 @@ namespace dranolix.Licensing
                 ProductKeyParts = a;
                 return;
             }
-            var t = System.Windows.Forms.MessageBox.Show("Invalid product Key format");
+            System.Windows.Forms.MessageBox.Show("Invalid product Key format");
         }
 
         private void textBox1_TextChanged(object sender, EventArgs e)

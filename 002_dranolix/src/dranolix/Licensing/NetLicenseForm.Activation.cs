@@ -21,7 +21,7 @@ namespace dranolix.Licensing
             {
                 if (LicFailMode != LicStatusMode.Evaluation)
                 {
-                    DialogResult dr_e = MessageBox.Show(
+                    MessageBox.Show(
                         String.Format(StringTable.Msg(6134), LicFailMode),
                         StringTable.Msg(5631),
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -89,8 +89,8 @@ namespace dranolix.Licensing
                     // status is shown with its numeric value and the dialog reopens.
                     if (LicStat == LicenseStatus.Valid)
                     {
-                        bool CodeLoaded = cryptoLicense.Save();
-                        LicStatusMode LicState = RefreshLicenseStatus(true, true);
+                        cryptoLicense.Save();
+                        RefreshLicenseStatus(true, true);
                         this.Close();
                         return;
                     }
@@ -137,7 +137,6 @@ namespace dranolix.Licensing
                                 sDlgMsg = String.Format(StringTable.Msg(7049), 4);
                                 continue;
                             }
-                            string appId = AppId;
                             ActivationResult ActResult = cryptoLicense.GenActivationRequest(SerialCode);
                             if (ActResult != ActivationResult.Success)
                             {
@@ -172,16 +171,16 @@ namespace dranolix.Licensing
                             if (!TryValidateStatus(LicStatusMode.Online, out sMsg1))
                             {
                                 sDlgMsg = String.Format(StringTable.Msg(7825), sMsg1);
-                                var reply = MessageBox.Show(sDlgMsg);
+                                MessageBox.Show(sDlgMsg);
                                 continue;
                             }
                             // The serial is stored and saved only after every check has passed, so
                             // the store never holds a refused serial.
                             serialCodeStore.SerialCode = CodeTextBox.Text = SerialCode;
                             serialCodeStore.Save();
-                            bool CodeLoaded = cryptoLicense.Save();
+                            cryptoLicense.Save();
                             DlgWait.Close();
-                            LicStatusMode LicState = RefreshLicenseStatus(true, true);
+                            RefreshLicenseStatus(true, true);
                             this.Close();
                             break;
                         }
@@ -200,7 +199,7 @@ namespace dranolix.Licensing
                 cryptoLicense.licFailureReason = "";
                 if (!TryActivateOnline(LicStatusMode.Floating, false, true))
                 {
-                    DialogResult dr_e = MessageBox.Show(StringTable.Msg(7942), StringTable.Msg(5396),
+                    MessageBox.Show(StringTable.Msg(7942), StringTable.Msg(5396),
                         MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
@@ -218,14 +217,14 @@ namespace dranolix.Licensing
                 string AppN = ProductRegistry.GetProductName(AppId);
                 if (FiCode == "")
                 {
-                    DialogResult ret = MessageBox.Show(StringTable.Msg(8049), StringTable.Msg(5396), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(StringTable.Msg(8049), StringTable.Msg(5396), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
                 cryptoLicense.SerialCode = FiCode;
                 string sMsg1;
                 if (!TryValidateStatus(LicStatusMode.Floating, out sMsg1))
                 {
-                    DialogResult ret1 = MessageBox.Show(String.Format(StringTable.Msg(8132), sMsg1), StringTable.Msg(5631), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(String.Format(StringTable.Msg(8132), sMsg1), StringTable.Msg(5631), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
                 // A count at or above the total number of seats means none is free. For example, 5
@@ -235,7 +234,7 @@ namespace dranolix.Licensing
                 if (TotalRegLicAvailbl >= cryptoLicense.LicenseCount)
                 {
                     cryptoLicense.licFailureReason = StringTable.Msg(8239);
-                    DialogResult ret = MessageBox.Show(String.Format(StringTable.Msg(8272), new Object[] { }), StringTable.Msg(5631),
+                    MessageBox.Show(String.Format(StringTable.Msg(8272), new Object[] { }), StringTable.Msg(5631),
                         MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
@@ -249,18 +248,18 @@ namespace dranolix.Licensing
                     if (TotalRegLicAvailbl > TotalRegLicAvailbl2)
                     {
                         cryptoLicense.licFailureReason = StringTable.Msg(8239);
-                        DialogResult ret = MessageBox.Show(String.Format(StringTable.Msg(8476), AppN), StringTable.Msg(5631),
+                        MessageBox.Show(String.Format(StringTable.Msg(8476), AppN), StringTable.Msg(5631),
                             MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
                     }
                 }
-                bool LicReg = cryptoLicense.Save();
+                cryptoLicense.Save();
                 // Success is judged only by the refreshed mode being Floating. Anything else
                 // reports the last licence status.
                 LicStatusMode gLic_01 = RefreshLicenseStatus(false, true);
                 if (gLic_01 == LicStatusMode.Floating)
                 {
-                    DialogResult ret = MessageBox.Show(String.Format(StringTable.Msg(8702), LicFailMode), StringTable.Msg(5631),
+                    MessageBox.Show(String.Format(StringTable.Msg(8702), LicFailMode), StringTable.Msg(5631),
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
                     this.Close();
                     return;
@@ -278,7 +277,7 @@ namespace dranolix.Licensing
                     {
                         LastError = LastLicenseStatus.ToString();
                     }
-                    DialogResult ret = MessageBox.Show(String.Format(StringTable.Msg(8757), LastError), StringTable.Msg(5631),
+                    MessageBox.Show(String.Format(StringTable.Msg(8757), LastError), StringTable.Msg(5631),
                         MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
@@ -304,7 +303,7 @@ namespace dranolix.Licensing
                 if (!TryValidateStatus(LicStatusMode.Leased, out sMsg1))
                 {
                     DlgWait.Close();
-                    DialogResult ret1 = MessageBox.Show(String.Format(StringTable.Msg(9004), sMsg1), StringTable.Msg(5872), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(String.Format(StringTable.Msg(9004), sMsg1), StringTable.Msg(5872), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     // On failure the serial is cleared so the refused leased code is not kept.
                     cryptoLicense.SerialCode = "";
                     return;
@@ -313,14 +312,14 @@ namespace dranolix.Licensing
                 DlgWait.Close();
                 if (LicStat == LicenseStatus.Valid)
                 {
-                    bool CodeLoaded = cryptoLicense.Save();
-                    LicStatusMode LicState = RefreshLicenseStatus(true, true);
+                    cryptoLicense.Save();
+                    RefreshLicenseStatus(true, true);
                     this.Close();
                     return;
                 }
                 else
                 {
-                    DialogResult ret = MessageBox.Show(String.Format(StringTable.Msg(9097), 6, (int)LicStat),
+                    MessageBox.Show(String.Format(StringTable.Msg(9097), 6, (int)LicStat),
                         StringTable.Msg(5872), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     cryptoLicense.SerialCode = "";
                     return;
@@ -343,7 +342,7 @@ namespace dranolix.Licensing
                 cryptoLicense.CheckWoSn = false;
             if (LicFailMode == LicStatusMode.Unregistered)
             {
-                DialogResult dr_e = MessageBox.Show(
+                MessageBox.Show(
                     String.Format(StringTable.Msg(9202), new Object[] { }), StringTable.Msg(9253), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
@@ -351,7 +350,7 @@ namespace dranolix.Licensing
             // mode and stops.
             if (LicFailMode != LicMode)
             {
-                DialogResult dr_e = MessageBox.Show(String.Format(StringTable.Msg(9294), LicFailMode), StringTable.Msg(9253),
+                MessageBox.Show(String.Format(StringTable.Msg(9294), LicFailMode), StringTable.Msg(9253),
                     MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
@@ -380,11 +379,11 @@ namespace dranolix.Licensing
                                                                         StringTable.Msg(9446),
                                                                         true);
                         DlgAc.ActivationCode = ActCode;
-                        DialogResult ret = DlgAc.ShowDialog();
+                        DlgAc.ShowDialog();
                     }
                     else
                     {
-                        DialogResult ret = MessageBox.Show(StringTable.Msg(9487), StringTable.Msg(9253),
+                        MessageBox.Show(StringTable.Msg(9487), StringTable.Msg(9253),
                             MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                 }
@@ -392,18 +391,18 @@ namespace dranolix.Licensing
                 {
                     if (ActCode != null)
                     {
-                        DialogResult ret = MessageBox.Show(StringTable.Msg(9528), StringTable.Msg(9253),
+                        MessageBox.Show(StringTable.Msg(9528), StringTable.Msg(9253),
                             MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     else
                     {
-                        DialogResult ret = MessageBox.Show(StringTable.Msg(9569), StringTable.Msg(9253),
+                        MessageBox.Show(StringTable.Msg(9569), StringTable.Msg(9253),
                             MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                 }
                 // The state is refreshed before the form hides, so the Expired event follows the
                 // released licence.
-                LicStatusMode LicFailMode1 = RefreshLicenseStatus(false, true);
+                RefreshLicenseStatus(false, true);
                 this.Hide();
                 RaiseLicStatus(LicStatusMode.Expired);
                 return;
@@ -422,12 +421,12 @@ namespace dranolix.Licensing
                     string ActCode = cryptoLicense.GetDeactivationCode();
                     if (ActCode != null)
                     {
-                        DialogResult ret = MessageBox.Show(StringTable.Msg(9610), StringTable.Msg(9253),
+                        MessageBox.Show(StringTable.Msg(9610), StringTable.Msg(9253),
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     else
                     {
-                        DialogResult ret = MessageBox.Show(StringTable.Msg(9487), StringTable.Msg(9253),
+                        MessageBox.Show(StringTable.Msg(9487), StringTable.Msg(9253),
                             MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                 }
@@ -436,16 +435,16 @@ namespace dranolix.Licensing
                     string ActCode = cryptoLicense.SerialFromCode();
                     if (ActCode != null)
                     {
-                        DialogResult ret = MessageBox.Show(StringTable.Msg(9528), StringTable.Msg(9253),
+                        MessageBox.Show(StringTable.Msg(9528), StringTable.Msg(9253),
                             MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     else
                     {
-                        DialogResult ret = MessageBox.Show(StringTable.Msg(9569), StringTable.Msg(9253),
+                        MessageBox.Show(StringTable.Msg(9569), StringTable.Msg(9253),
                             MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                 }
-                LicStatusMode LicFailMode1 = RefreshLicenseStatus(false, true);
+                RefreshLicenseStatus(false, true);
                 this.Hide();
                 RaiseLicStatus(LicStatusMode.Expired);
                 return;
@@ -459,9 +458,9 @@ namespace dranolix.Licensing
                 // A floating release resets the licence, closes the floating connection and clears
                 // the serial, in that order, before refreshing.
                 cryptoLicense.ResetLicense();
-                bool Ret = cryptoLicense.CloseFloatingConnection();
+                cryptoLicense.CloseFloatingConnection();
                 cryptoLicense.SerialCode = "";
-                LicStatusMode LicFailMode1 = RefreshLicenseStatus(false, true);
+                RefreshLicenseStatus(false, true);
                 this.Hide();
                 RaiseLicStatus(LicStatusMode.Expired);
                 return;
@@ -473,10 +472,10 @@ namespace dranolix.Licensing
                     return;
                 }
                 cryptoLicense.ResetLicense();
-                bool Ret = cryptoLicense.CloseFloatingConnection();
+                cryptoLicense.CloseFloatingConnection();
                 // A leased release also cancels the registered lease after closing the connection.
-                bool Ret2 = cryptoLicense.CancelRegistredLeasedLic();
-                LicStatusMode LicFailMode1 = RefreshLicenseStatus(false, true);
+                cryptoLicense.CancelRegistredLeasedLic();
+                RefreshLicenseStatus(false, true);
                 this.Hide();
                 RaiseLicStatus(LicStatusMode.Expired);
             }

@@ -561,7 +561,7 @@ namespace dranolix.Licensing
             // 
             // HelpButton
             // 
-            this.HelpButton.Image = (System.Drawing.Image)App.Images.CopySmallPng;
+            this.HelpButton.Image = App.Images.CopySmallPng;
             this.HelpButton.Location = new System.Drawing.Point(456, 88);
             this.HelpButton.Name = App.StringTable.Get(4644);
             this.HelpButton.Size = new System.Drawing.Size(32, 32);

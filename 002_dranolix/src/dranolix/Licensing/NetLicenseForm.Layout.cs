@@ -136,12 +136,9 @@ namespace dranolix.Licensing
 			ModeComboBox.Items.Insert(0, StringTable.GetString(12823));
 			ModeComboBox.Items.Insert(1, StringTable.GetString(12836));
 			// Row 0 is preselected in all three combos.
-			int iLic = 0;
-			int iEval = 0;
-			int iServ = 0;
-			FirstComboBox.SelectedIndex = iLic;
-			SecondComboBox.SelectedIndex = iEval;
-			ModeComboBox.SelectedIndex = iServ;
+			FirstComboBox.SelectedIndex = 0;
+			SecondComboBox.SelectedIndex = 0;
+			ModeComboBox.SelectedIndex = 0;
 			// Handlers are attached after the first selection so that setting it does not run
 			// ApplyLicenseStatus before the form is ready.
 			FirstComboBox.SelectedIndexChanged += new System.EventHandler(this.OnPrimaryComboChanged);
@@ -160,7 +157,7 @@ namespace dranolix.Licensing
             bool bServerSettingsIsVisible = IsRunAsAdministrator();
             // True for every state except Expired, RequiresActivation and Evaluation. Those three
             // take the combo-driven layout and return early.
-            bool bItsEvaluation = (lms != LicStatusMode.Expired && lms != LicStatusMode.RequiresActivation && lms != LicStatusMode.Evaluation) ? true : false;
+            bool bItsEvaluation = (lms != LicStatusMode.Expired && lms != LicStatusMode.RequiresActivation && lms != LicStatusMode.Evaluation);
             if (bItsEvaluation == false)
             {
 	            // Under the VM limit only the first row of both combos can be used.
@@ -302,7 +299,7 @@ namespace dranolix.Licensing
             }
             // Floating and Leased show the server key controls. Online shows the code box and
             // Manual shows the machine code box.
-            bool bLeasedOrFloating = (lms == LicStatusMode.Floating || lms == LicStatusMode.Leased)? true : false;
+            bool bLeasedOrFloating = (lms == LicStatusMode.Floating || lms == LicStatusMode.Leased);
             ModeLabel.Text = (bLeasedOrFloating ? StringTable.GetString(13734) : StringTable.GetString(13693));
 
             VersionTextBox.Text = (bLeasedOrFloating ? StringTable.GetString(12100) : StringTable.GetString(13761));
@@ -338,7 +335,7 @@ namespace dranolix.Licensing
 			String strIpFromKey, strPortFromKey;
 			// The parse result is not checked. Invalid parts are replaced by an empty IP and the
 			// default port below.
-			bool bRetVal = ActivationCodeDecoder.ConvertUrlToIpAndPort(serviceUrl.NetworkURL, out strIpFromKey, out strPortFromKey);
+			ActivationCodeDecoder.ConvertUrlToIpAndPort(serviceUrl.NetworkURL, out strIpFromKey, out strPortFromKey);
 
 			DlgNetworkServerAddress networkServerAddressDialog = new DlgNetworkServerAddress(AppId);
 			networkServerAddressDialog.strIp = ActivationCodeDecoder.ValidateIPaddress(strIpFromKey) ? strIpFromKey : "";
@@ -355,7 +352,7 @@ namespace dranolix.Licensing
 
 		private void OnOpenWebsiteClick(object sender, System.EventArgs e)
 		{
-			Process p = Process.Start("https://support.example/hc/en-us/sections/360006718233", StringTable.GetString(13809));
+			Process.Start("https://support.example/hc/en-us/sections/360006718233", StringTable.GetString(13809));
 		}
 
 		private void OnActivateClick(object sender, System.EventArgs e)
@@ -370,7 +367,7 @@ namespace dranolix.Licensing
 				{
 					//server IP and port
 					String strIpFromKey, strPortFromKey;
-					bool bRetVal = ActivationCodeDecoder.ConvertUrlToIpAndPort(serviceUrl.NetworkURL, out strIpFromKey, out strPortFromKey);
+					ActivationCodeDecoder.ConvertUrlToIpAndPort(serviceUrl.NetworkURL, out strIpFromKey, out strPortFromKey);
 
 					DlgNetworkServerAddress networkServerAddressDialog = new DlgNetworkServerAddress(AppId);
 					networkServerAddressDialog.strIp = ActivationCodeDecoder.ValidateIPaddress(strIpFromKey) ? strIpFromKey : "";

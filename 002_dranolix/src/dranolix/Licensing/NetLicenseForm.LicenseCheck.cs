@@ -85,7 +85,7 @@ namespace dranolix.Licensing
                             this.Show();
                             this.BringToFront();
 
-                            System.Windows.Forms.DialogResult result = MessageBox.Show(StringTable.GetString(8049), StringTable.GetString(5396), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            MessageBox.Show(StringTable.GetString(8049), StringTable.GetString(5396), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return 0;
 
                         }
@@ -103,7 +103,7 @@ namespace dranolix.Licensing
                             this.Show();
                             this.BringToFront();
 
-                            System.Windows.Forms.DialogResult result = MessageBox.Show(String.Format(StringTable.GetString(10825), SN), StringTable.GetString(5631), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            MessageBox.Show(String.Format(StringTable.GetString(10825), SN), StringTable.GetString(5631), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return 0;
                         }
 
@@ -119,7 +119,7 @@ namespace dranolix.Licensing
                             this.Show();
                             this.BringToFront();
 
-                            System.Windows.Forms.DialogResult result = MessageBox.Show(String.Format(StringTable.GetString(10900), LicName), StringTable.GetString(5631), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            MessageBox.Show(String.Format(StringTable.GetString(10900), LicName), StringTable.GetString(5631), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return 0;
                         }
 
@@ -139,7 +139,7 @@ namespace dranolix.Licensing
                                 this.Show();
                                 this.BringToFront();
 
-                                System.Windows.Forms.DialogResult result = MessageBox.Show(String.Format(StringTable.GetString(11114), LicName), StringTable.GetString(5631), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                MessageBox.Show(String.Format(StringTable.GetString(11114), LicName), StringTable.GetString(5631), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 return 0;
                             }
                         }
@@ -211,7 +211,7 @@ namespace dranolix.Licensing
 
         private void OnCheckStatusClick(object sender, EventArgs e)
         {
-            LicStatusMode licStatus = RefreshLicenseStatus(true, true);
+            RefreshLicenseStatus(true, true);
         }
 
         private void OnManualModeClick(object sender, EventArgs e)
@@ -256,24 +256,24 @@ namespace dranolix.Licensing
 
         private void OnValidateOnlineClick(object sender, EventArgs e)
         {
-            bool valid = ValidateLicense(LicStatusMode.Online);
+            ValidateLicense(LicStatusMode.Online);
         }
 
         private void OnValidateFloatingClick(object sender, EventArgs e)
         {
-            bool valid = ValidateLicense(LicStatusMode.Floating);
+            ValidateLicense(LicStatusMode.Floating);
         }
 
         private void OnValidateLeasedClick(object sender, EventArgs e)
         {
-            bool valid = ValidateLicense(LicStatusMode.Leased);
+            ValidateLicense(LicStatusMode.Leased);
         }
 
         private void OnShowFloatingInfoClick(object sender, EventArgs e)
         {
             if (TryActivateOnline(LicStatusMode.Floating, true, true))
             {
-                System.Windows.Forms.DialogResult result = MessageBox.Show(StringTable.GetString(11330), StringTable.GetString(5872), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(StringTable.GetString(11330), StringTable.GetString(5872), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
@@ -281,7 +281,7 @@ namespace dranolix.Licensing
         {
             if (TryActivateOnline(LicStatusMode.Online, false, true))
             {
-                System.Windows.Forms.DialogResult result = MessageBox.Show(StringTable.GetString(11433), StringTable.GetString(5872), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(StringTable.GetString(11433), StringTable.GetString(5872), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
@@ -342,8 +342,8 @@ namespace dranolix.Licensing
             // the form hides; Expired is reported in both cases.
             if (LicFailure)
             {
-                LicStatusMode m = RefreshLicenseStatus(false, true);
-                bool bTrial = cryptoLicense.HasEvaluation();
+                RefreshLicenseStatus(false, true);
+                cryptoLicense.HasEvaluation();
             }
             this.Hide();
             RaiseLicStatus(LicStatusMode.Expired);
@@ -356,12 +356,12 @@ namespace dranolix.Licensing
 
         private void OnAboutClick(object sender, EventArgs e)
         {
-            DialogResult result = MessageBox.Show(StringTable.GetString(11538));
+            MessageBox.Show(StringTable.GetString(11538));
         }
 
         private void OnSupportClick(object sender, EventArgs e)
         {
-            DialogResult result = MessageBox.Show(StringTable.GetString(11593));
+            MessageBox.Show(StringTable.GetString(11593));
         }
 
         #endregion Events
@@ -407,7 +407,7 @@ namespace dranolix.Licensing
             }
             catch (System.Net.WebException)
             {
-                System.Windows.Forms.DialogResult result = MessageBox.Show(StringTable.GetString(11722), StringTable.GetString(5872), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(StringTable.GetString(11722), StringTable.GetString(5872), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {
@@ -438,7 +438,7 @@ namespace dranolix.Licensing
             }
             catch (System.Net.WebException)
             {
-                System.Windows.Forms.DialogResult result = MessageBox.Show(StringTable.GetString(11868), StringTable.GetString(5872), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(StringTable.GetString(11868), StringTable.GetString(5872), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {
@@ -467,7 +467,7 @@ namespace dranolix.Licensing
             string spName = GetServiceUrl(LicCodeType);
             if (spName == StringTable.GetString(6107))
             {
-                DialogResult Result1 = MessageBox.Show(String.Format(StringTable.GetString(11987), (LicCodeType == LicStatusMode.Online ? StringTable.GetString(12115): StringTable.GetString(12100))), StringTable.GetString(5872), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(String.Format(StringTable.GetString(11987), (LicCodeType == LicStatusMode.Online ? StringTable.GetString(12115): StringTable.GetString(12100))), StringTable.GetString(5872), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return IpAddr;
             }
 
@@ -503,7 +503,7 @@ namespace dranolix.Licensing
             if (ERR)
             {
                 IpAddr = "";
-                DialogResult Result1 = MessageBox.Show(String.Format(StringTable.GetString(12141), (LicCodeType == LicStatusMode.Online ? StringTable.GetString(12115): StringTable.GetString(12100))), StringTable.GetString(5872), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(String.Format(StringTable.GetString(12141), (LicCodeType == LicStatusMode.Online ? StringTable.GetString(12115): StringTable.GetString(12100))), StringTable.GetString(5872), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 
             return IpAddr;

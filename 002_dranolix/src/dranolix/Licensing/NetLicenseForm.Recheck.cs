@@ -31,7 +31,7 @@ namespace dranolix.Licensing
                         currentStatus = LicStatusMode.Expired;
                         RaiseLicStatus(LicStatusMode.Expired);
                         ApplyLicenseStatus(currentStatus, false);
-                        DialogResult drActivate = MessageBox.Show(StringTable.Get(13975), StringTable.Get(14068), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(StringTable.Get(13975), StringTable.Get(14068), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
                     // The service URL and settings file are pointed at the floating configuration
@@ -89,7 +89,7 @@ namespace dranolix.Licensing
                         currentStatus = LicStatusMode.Expired;
                         RaiseLicStatus(LicStatusMode.Expired);
                         ApplyLicenseStatus(currentStatus, false);
-                        DialogResult drLists = MessageBox.Show(System.String.Format(StringTable.Get(8132), GHOSTnstCheck), StringTable.Get(5631), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(System.String.Format(StringTable.Get(8132), GHOSTnstCheck), StringTable.Get(5631), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
 
@@ -101,7 +101,7 @@ namespace dranolix.Licensing
                         currentStatus = LicStatusMode.Expired;
                         RaiseLicStatus(LicStatusMode.Expired);
                         ApplyLicenseStatus(currentStatus, false);
-                        DialogResult ds = MessageBox.Show(System.String.Format(StringTable.Get(10900), productName), StringTable.Get(5631), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(System.String.Format(StringTable.Get(10900), productName), StringTable.Get(5631), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
                     // A revision of 0 skips the stored-revision comparison.
@@ -119,7 +119,7 @@ namespace dranolix.Licensing
                                 currentStatus = LicStatusMode.Expired;
                                 RaiseLicStatus(LicStatusMode.Expired);
                                 ApplyLicenseStatus(currentStatus, false);
-                                DialogResult ds = MessageBox.Show(System.String.Format(StringTable.Get(11114), productName), StringTable.Get(5631), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                MessageBox.Show(System.String.Format(StringTable.Get(11114), productName), StringTable.Get(5631), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 return;
                             }
                         }
@@ -138,7 +138,7 @@ namespace dranolix.Licensing
                     else
                         strmessage = LastLicenseStatus.ToString();
 
-                    DialogResult dr = MessageBox.Show(System.String.Format(StringTable.Get(8757), strmessage), StringTable.Get(5631), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(System.String.Format(StringTable.Get(8757), strmessage), StringTable.Get(5631), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
             }

@@ -50,7 +50,7 @@ namespace dranolix.Licensing
 
             if (!valid)
             {
-                DialogResult dr = MessageBox.Show(StringTable.Get(9651), StringTable.Get(9728), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(StringTable.Get(9651), StringTable.Get(9728), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             else
             {
@@ -61,13 +61,13 @@ namespace dranolix.Licensing
                 // counts still pass, with zero seats free.
                 if (vLicCount < activeUserCount)
                 {
-                    DialogResult dr = MessageBox.Show(StringTable.Get(9767), StringTable.Get(9728), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(StringTable.Get(9767), StringTable.Get(9728), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
                 else
                 {
                     // The last argument is the number of free seats: 10 licensed and 7 active
                     // shows 3.
-                    DialogResult dr = MessageBox.Show(string.Format(StringTable.Get(9816), mode, activeUserCount, vLicCount - activeUserCount), StringTable.Get(9728), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(string.Format(StringTable.Get(9816), mode, activeUserCount, vLicCount - activeUserCount), StringTable.Get(9728), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
 
@@ -204,7 +204,7 @@ namespace dranolix.Licensing
             string fullDranolixDirectory = System.IO.Path.Combine(path + dranolixDir + licenseDir, AppId);
             if (!System.IO.Directory.Exists(fullDranolixDirectory))
             {
-                System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(fullDranolixDirectory);
+                System.IO.Directory.CreateDirectory(fullDranolixDirectory);
             }
             string licFile = System.IO.Path.Combine(fullDranolixDirectory, AppId + ".lic");
             CheckLicense(licFile);
@@ -219,7 +219,7 @@ namespace dranolix.Licensing
                 if (licData != null)
                 {
                     cryptoLicense.SerialCode = licData.EvaluationCode;
-                    bool loaded = cryptoLicense.Save();
+                    cryptoLicense.Save();
                 }
             }
 
@@ -322,7 +322,7 @@ namespace dranolix.Licensing
 
         void ShowWaitDialog()
         {
-            DialogResult dr = waitDialog.ShowDialog();
+            waitDialog.ShowDialog();
         }
 
         dranolix.Licensing.General.LicStatusMode RefreshLicenseStatus(bool showMessage = false, bool csUpdateStatus = true)
@@ -348,7 +348,7 @@ namespace dranolix.Licensing
 
             cryptoLicense.LicenseServiceUrl = "";
             cryptoLicense.SettingsFilePath = "";
-            bool bLoadLicense = cryptoLicense.Load();
+            cryptoLicense.Load();
             dranolix.Licensing.General.LicCodeMode lcm = DetermineCodeMode();
             dranolix.Licensing.General.LicStatusMode lsm;
             if (lcm == Licensing.General.LicCodeMode.Invalid)
@@ -453,7 +453,7 @@ namespace dranolix.Licensing
 
             if (showMessage)
             {
-                DialogResult dr = MessageBox.Show(SerialTextBox.Text, "License status", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(SerialTextBox.Text, "License status", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
 
             // The pending flag is cleared on every path, including Invalid, before the new status
@@ -482,8 +482,7 @@ namespace dranolix.Licensing
 
         bool UseLicenseSlots(int slots)
         {
-            bool bSuccess = cryptoLicense.ValidateSlots(slots);
-            return bSuccess;
+            return cryptoLicense.ValidateSlots(slots);
         }
 
         bool UseLicenseSlots(dranolix.Licensing.General.LicStatusMode mode, string code, string station)

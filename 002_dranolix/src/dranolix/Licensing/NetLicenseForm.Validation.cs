@@ -249,12 +249,12 @@ namespace dranolix.Licensing
 						// Any status other than ActivationFailed is shown by its numeric value.
 						strErrorMessege = String.Format("License allocation failed ({0})", (int)objLicenseStatus);
 					}
-					DialogResult dlgAnswer = MessageBox.Show(String.Format("Deactivation error: {0}.", strErrorMessege), "Credentials", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					MessageBox.Show(String.Format("Deactivation error: {0}.", strErrorMessege), "Credentials", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				}
 			}
 			else
 			{
-				DialogResult dlgAnswer = MessageBox.Show(String.Format("Leased deactivation cancelled; client validation fails.\r\n({0})", strError), "Deactivation Verification", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				MessageBox.Show(String.Format("Leased deactivation cancelled; client validation fails.\r\n({0})", strError), "Deactivation Verification", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 			// The connect URL is cleared before Destroy.
 			objTmpCryptoLicense.LicenseServiceUrl = "";
@@ -270,8 +270,7 @@ namespace dranolix.Licensing
 				return true;
 			System.Security.Principal.WindowsIdentity objWindowsIdentity = System.Security.Principal.WindowsIdentity.GetCurrent();
 			System.Security.Principal.WindowsPrincipal objWindowsPrincipal = new System.Security.Principal.WindowsPrincipal(objWindowsIdentity);
-			Boolean blnIsAdmin = objWindowsPrincipal.IsInRole(System.Security.Principal.WindowsBuiltInRole.Administrator);
-			return blnIsAdmin;
+			return objWindowsPrincipal.IsInRole(System.Security.Principal.WindowsBuiltInRole.Administrator);
 		}
 
 		private Boolean PromptForCredentials(string title)
@@ -299,7 +298,7 @@ namespace dranolix.Licensing
 					}
 					catch (System.Net.WebException)
 					{
-						DialogResult dlgAnswer = MessageBox.Show("Evaluation activation cancelled.\r\nBe sure that your device has a valid network connection.", "License Request Failed", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+						MessageBox.Show("Evaluation activation cancelled.\r\nBe sure that your device has a valid network connection.", "License Request Failed", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					}
 					finally
 					{
@@ -313,7 +312,7 @@ namespace dranolix.Licensing
 					}
 					else if (result == "INVALID")
 					{
-						DialogResult dlgAnswer = MessageBox.Show("Evaluation activation could not be authorized.\r\nBe sure that you entered a valid user name and password.", "License Request Failed", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+						MessageBox.Show("Evaluation activation could not be authorized.\r\nBe sure that you entered a valid user name and password.", "License Request Failed", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					}
 				}
 				else
