@@ -19,10 +19,10 @@ namespace dranolix.Licensing.Tests
             using (NetLicenseForm form = Forms.Open())
             {
                 TextBox machineCode = Forms.Get<TextBox>(form, "MachineCodeTextBox");
-                Dialogs.Click(form, "HelpButton");
+                Dialogs.Click(form, "CopyButton");
                 Assert.Equal(machineCode.Text, Clipboard.GetText());
                 machineCode.Text = "";
-                Dialogs.Click(form, "HelpButton");
+                Dialogs.Click(form, "CopyButton");
                 Assert.False(Clipboard.ContainsText());
             }
         }
@@ -39,7 +39,7 @@ namespace dranolix.Licensing.Tests
                     bool closed = false;
                     form.LicStatus += (s, e) => raised = e.Result;
                     form.FormClosed += (s, e) => closed = true;
-                    Dialogs.Click(form, "RegisterButton");
+                    Dialogs.Click(form, "HideButton");
                     Assert.False(form.Visible);
                     Assert.Equal(LicStatusMode.Invalid, raised);
 
@@ -59,10 +59,10 @@ namespace dranolix.Licensing.Tests
         {
             using (NetLicenseForm form = Forms.Open())
             {
-                Forms.Call(form, "OnInfoKeyDown", form, new KeyEventArgs(Keys.I | Keys.Control | Keys.Shift | Keys.Alt));
+                Forms.Call(form, "OnInfoKeyUp", form, new KeyEventArgs(Keys.I | Keys.Control | Keys.Shift | Keys.Alt));
                 Assert.Empty(Application.OpenForms.OfType<DlgInfo>());
                 // Without WMI instances no adapter is found, and the summary is shown all the same.
-                Forms.Call(form, "OnInfoKeyDown", form, new KeyEventArgs(Keys.I | Keys.Control | Keys.Shift));
+                Forms.Call(form, "OnInfoKeyUp", form, new KeyEventArgs(Keys.I | Keys.Control | Keys.Shift));
                 using (DlgInfo info = Application.OpenForms.OfType<DlgInfo>().Single())
                     Assert.EndsWith(ConnectivityChecker.GetHardwareSummary(), info.txtInfo.Text);
             }

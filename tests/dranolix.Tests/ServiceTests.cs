@@ -25,7 +25,7 @@ namespace dranolix.Licensing.Tests
             using (NetLicenseForm form = Forms.Open())
             using (Dialogs dialogs = new Dialogs())
             {
-                foreach (string button in new[] { "ActivateRightButton", "ActivateLeftButton", "ActivateButton", "ActivateTopButton" })
+                foreach (string button in new[] { "ActivateManualButton", "ActivateOnlineButton", "ActivateFloatingButton", "ActivateLeasedButton" })
                     Dialogs.Click(form, button);
                 Assert.Equal(Enumerable.Repeat(StringTable.Msg(6134), 4), dialogs.Messages);
                 Assert.Empty(dialogs.Seen);
@@ -39,7 +39,7 @@ namespace dranolix.Licensing.Tests
             using (NetLicenseForm form = Forms.Open())
             using (Dialogs dialogs = new Dialogs())
             {
-                foreach (string button in new[] { "ContinueButton", "ExitButton", "CancelButton", "ExitTopButton" })
+                foreach (string button in new[] { "ReturnManualButton", "ReturnOnlineButton", "ReturnFloatingButton", "ReturnLeasedButton" })
                     Dialogs.Click(form, button);
                 Assert.Equal(Enumerable.Repeat(StringTable.Msg(9294), 4), dialogs.Messages);
                 Assert.Equal(0, service.Count("method="));
@@ -52,7 +52,7 @@ namespace dranolix.Licensing.Tests
             using (NetLicenseForm form = Forms.Open())
             using (Dialogs dialogs = new Dialogs())
             {
-                Dialogs.Click(form, "SerialButton");
+                Dialogs.Click(form, "FloatingInfoButton");
                 Assert.True(service.WaitFor("7466/liccontrol/Service.svc/CL/platypus.aspx", "method=" + StringTable.GetString(12256), ActivationCodeDecoder.Encode(Forms.Product)));
                 Assert.Equal(new[] { Refused }, dialogs.Messages);
             }
@@ -64,7 +64,7 @@ namespace dranolix.Licensing.Tests
             using (NetLicenseForm form = Forms.Open())
             using (Dialogs dialogs = new Dialogs())
             {
-                foreach (string button in new[] { "OkButton", "SaveButton", "BrowseButton", "FileButton" })
+                foreach (string button in new[] { "ValidateFloatingButton", "ValidateLeasedButton", "ValidateOnlineButton", "OnlineInfoButton" })
                     Dialogs.Click(form, button);
                 Assert.Equal(Enumerable.Repeat(Refused, 4), dialogs.Messages);
                 Assert.Equal(2, service.Count("7466/"));
@@ -95,7 +95,7 @@ namespace dranolix.Licensing.Tests
                 Dialogs.Click(dialog, "btnCancel");
             }))
             {
-                Dialogs.Click(form, "TrialButton");
+                Dialogs.Click(form, "ServerSettingsButton");
                 Assert.IsType<DlgNetworkServerAddress>(dialogs.Seen.Single());
                 Assert.Equal(new[] { Strings.S_IPADDRESS_ISNOTVALID2, Strings.S_TCPIPPORTNUM_OUTOFRANGE, Strings.S_UNABLETOCONNECTTOSERVER }, dialogs.Messages);
                 Assert.True(service.WaitFor("7466/", "method=" + Strings.S_URLEXECUTENETWORK));
@@ -110,7 +110,7 @@ namespace dranolix.Licensing.Tests
             using (Dialogs dialogs = new Dialogs())
             {
                 form.ActivationType = 1;
-                Dialogs.Click(form, "PrintButton");
+                Dialogs.Click(form, "AdminActivateButton");
                 Assert.Equal(new[] { Refused }, dialogs.Messages);
                 Assert.IsType<DlgNetworkServerAddress>(dialogs.Seen.Single());
                 Assert.True(service.WaitFor("7466/"));

@@ -59,16 +59,16 @@ namespace dranolix.Licensing.Tests
                 Assert.True(first.Visible);
                 Assert.True(Forms.Get<ComboBox>(form, "ModeComboBox").Visible);
                 Assert.False(Forms.Get<ComboBox>(form, "SecondComboBox").Visible);
-                Assert.True(Forms.Get<Button>(form, "ActivateLeftButton").Visible);
-                Assert.False(Forms.Get<Button>(form, "ActivateButton").Visible);
+                Assert.True(Forms.Get<Button>(form, "ActivateOnlineButton").Visible);
+                Assert.False(Forms.Get<Button>(form, "ActivateFloatingButton").Visible);
 
                 Forms.Get<ComboBox>(form, "ModeComboBox").SelectedIndex = 1;
-                Assert.True(Forms.Get<Button>(form, "ActivateRightButton").Visible);
-                Assert.False(Forms.Get<Button>(form, "ActivateLeftButton").Visible);
+                Assert.True(Forms.Get<Button>(form, "ActivateManualButton").Visible);
+                Assert.False(Forms.Get<Button>(form, "ActivateOnlineButton").Visible);
 
                 first.SelectedIndex = 0;
                 Forms.Get<ComboBox>(form, "SecondComboBox").SelectedIndex = 1;
-                Assert.True(Forms.Get<Button>(form, "ActivateTopButton").Visible);
+                Assert.True(Forms.Get<Button>(form, "ActivateLeasedButton").Visible);
                 Assert.False(Forms.Get<ComboBox>(form, "ModeComboBox").Visible);
             }
         }

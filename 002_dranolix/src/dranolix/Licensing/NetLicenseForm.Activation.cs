@@ -331,7 +331,7 @@ namespace dranolix.Licensing
         /// Releases or deactivates the current licence after the user confirms. Each completed
         /// branch hides the form and raises Expired, so the application locks.
         /// </summary>
-        private void ValidateLicenseMode(LicStatusMode LicMode)
+        private void ReturnLicense(LicStatusMode LicMode)
         {
             // CheckWoSn is switched on only around this refresh when limits were checked, and is
             // switched back off right after.

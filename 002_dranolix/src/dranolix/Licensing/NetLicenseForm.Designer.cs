@@ -17,41 +17,41 @@ namespace dranolix.Licensing
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new
                 System.ComponentModel.ComponentResourceManager(typeof(NetLicenseForm));
-            this.OkButton = new System.Windows.Forms.Button();
-            this.CancelButton = new System.Windows.Forms.Button();
+            this.ValidateFloatingButton = new System.Windows.Forms.Button();
+            this.ReturnFloatingButton = new System.Windows.Forms.Button();
             this.KeyTextBox = new System.Windows.Forms.TextBox();
             this.KeyLabel = new System.Windows.Forms.Label();
-            this.ActivateButton = new System.Windows.Forms.Button();
-            this.RegisterButton = new System.Windows.Forms.Button();
-            this.BrowseButton = new System.Windows.Forms.Button();
+            this.ActivateFloatingButton = new System.Windows.Forms.Button();
+            this.HideButton = new System.Windows.Forms.Button();
+            this.ValidateOnlineButton = new System.Windows.Forms.Button();
             this.CodeTextBox = new System.Windows.Forms.TextBox();
             this.CodeLabel = new System.Windows.Forms.Label();
-            this.ExitButton = new System.Windows.Forms.Button();
-            this.ActivateLeftButton = new System.Windows.Forms.Button();
+            this.ReturnOnlineButton = new System.Windows.Forms.Button();
+            this.ActivateOnlineButton = new System.Windows.Forms.Button();
             this.InternetUrlTextBox = new System.Windows.Forms.TextBox();
             this.NameLabel = new System.Windows.Forms.Label();
-            this.ContinueButton = new System.Windows.Forms.Button();
-            this.ActivateRightButton = new System.Windows.Forms.Button();
-            this.PasteButton = new System.Windows.Forms.Button();
-            this.SaveButton = new System.Windows.Forms.Button();
-            this.ExitTopButton = new System.Windows.Forms.Button();
-            this.ActivateTopButton = new System.Windows.Forms.Button();
+            this.ReturnManualButton = new System.Windows.Forms.Button();
+            this.ActivateManualButton = new System.Windows.Forms.Button();
+            this.CheckStatusButton = new System.Windows.Forms.Button();
+            this.ValidateLeasedButton = new System.Windows.Forms.Button();
+            this.ReturnLeasedButton = new System.Windows.Forms.Button();
+            this.ActivateLeasedButton = new System.Windows.Forms.Button();
             this.FirstGroupBox = new System.Windows.Forms.GroupBox();
-            this.FileButton = new System.Windows.Forms.Button();
+            this.OnlineInfoButton = new System.Windows.Forms.Button();
             this.ThirdGroupBox = new System.Windows.Forms.GroupBox();
             this.FourthGroupBox = new System.Windows.Forms.GroupBox();
             this.AppIdTextBox = new System.Windows.Forms.TextBox();
             this.ServerLabel = new System.Windows.Forms.Label();
             this.FifthGroupBox = new System.Windows.Forms.GroupBox();
             this.SecondGroupBox = new System.Windows.Forms.GroupBox();
-            this.SerialButton = new System.Windows.Forms.Button();
+            this.FloatingInfoButton = new System.Windows.Forms.Button();
             this.SerialTextBox = new System.Windows.Forms.TextBox();
             this.MachineCodeTextBox = new System.Windows.Forms.TextBox();
             this.ContactLabel = new System.Windows.Forms.Label();
             this.StatusLabel = new System.Windows.Forms.Label();
             this.SixthGroupBox = new System.Windows.Forms.GroupBox();
-            this.ServerButton = new System.Windows.Forms.Button();
-            this.DetailsButton = new System.Windows.Forms.Button();
+            this.WebsiteButton = new System.Windows.Forms.Button();
+            this.HelpDocumentButton = new System.Windows.Forms.Button();
             this.ProductNameTextBox = new System.Windows.Forms.TextBox();
             this.ProductLabel = new System.Windows.Forms.Label();
             this.VersionLabel = new System.Windows.Forms.Label();
@@ -63,12 +63,12 @@ namespace dranolix.Licensing
             this.ModeComboBox = new System.Windows.Forms.ComboBox();
             this.SeventhGroupBox = new System.Windows.Forms.GroupBox();
             this.EighthGroupBox = new System.Windows.Forms.GroupBox();
-            this.HelpButton = new System.Windows.Forms.Button();
-            this.TrialButton = new System.Windows.Forms.Button();
+            this.CopyButton = new System.Windows.Forms.Button();
+            this.ServerSettingsButton = new System.Windows.Forms.Button();
             this.NinthGroupBox = new System.Windows.Forms.GroupBox();
             this.ValidityLabel = new System.Windows.Forms.Label();
             this.ValidityTextBox = new System.Windows.Forms.TextBox();
-            this.PrintButton = new System.Windows.Forms.Button();
+            this.AdminActivateButton = new System.Windows.Forms.Button();
             this.RefreshTimer = new System.Windows.Forms.Timer(this.components);
             this.FirstGroupBox.SuspendLayout();
             this.ThirdGroupBox.SuspendLayout();
@@ -81,26 +81,26 @@ namespace dranolix.Licensing
             this.NinthGroupBox.SuspendLayout();
             this.SuspendLayout();
             // 
-            // OkButton
+            // ValidateFloatingButton
             // 
-            this.OkButton.Location = new System.Drawing.Point(18, 19);
-            this.OkButton.Name = App.StringTable.Get(2119);
-            this.OkButton.Size = new System.Drawing.Size(170, 28);
-            this.OkButton.TabIndex = 0;
-            this.OkButton.Text = App.StringTable.Get(2174);
-            this.OkButton.UseVisualStyleBackColor = true;
-            this.OkButton.Click += new System.EventHandler(this.OnValidateFloatingClick);
+            this.ValidateFloatingButton.Location = new System.Drawing.Point(18, 19);
+            this.ValidateFloatingButton.Name = App.StringTable.Get(2119);
+            this.ValidateFloatingButton.Size = new System.Drawing.Size(170, 28);
+            this.ValidateFloatingButton.TabIndex = 0;
+            this.ValidateFloatingButton.Text = App.StringTable.Get(2174);
+            this.ValidateFloatingButton.UseVisualStyleBackColor = true;
+            this.ValidateFloatingButton.Click += new System.EventHandler(this.OnValidateFloatingClick);
             // 
-            // CancelButton
+            // ReturnFloatingButton
             // 
-            this.CancelButton.Font = new System.Drawing.Font(App.StringTable.Get(2227), 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.CancelButton.Location = new System.Drawing.Point(0, 0);
-            this.CancelButton.Name = App.StringTable.Get(2268);
-            this.CancelButton.Size = new System.Drawing.Size(148, 28);
-            this.CancelButton.TabIndex = 18;
-            this.CancelButton.Text = App.StringTable.Get(2311);
-            this.CancelButton.UseVisualStyleBackColor = true;
-            this.CancelButton.Click += new System.EventHandler(this.OnFloatingCodeClick);
+            this.ReturnFloatingButton.Font = new System.Drawing.Font(App.StringTable.Get(2227), 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.ReturnFloatingButton.Location = new System.Drawing.Point(0, 0);
+            this.ReturnFloatingButton.Name = App.StringTable.Get(2268);
+            this.ReturnFloatingButton.Size = new System.Drawing.Size(148, 28);
+            this.ReturnFloatingButton.TabIndex = 18;
+            this.ReturnFloatingButton.Text = App.StringTable.Get(2311);
+            this.ReturnFloatingButton.UseVisualStyleBackColor = true;
+            this.ReturnFloatingButton.Click += new System.EventHandler(this.OnReturnFloatingClick);
             // 
             // KeyTextBox
             // 
@@ -120,36 +120,36 @@ namespace dranolix.Licensing
             this.KeyLabel.Text = App.StringTable.Get(2404);
             this.KeyLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
-            // ActivateButton
+            // ActivateFloatingButton
             // 
-            this.ActivateButton.Font = new System.Drawing.Font(App.StringTable.Get(2227), 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.ActivateButton.Location = new System.Drawing.Point(0, 0);
-            this.ActivateButton.Name = App.StringTable.Get(2451);
-            this.ActivateButton.Size = new System.Drawing.Size(148, 28);
-            this.ActivateButton.TabIndex = 17;
-            this.ActivateButton.Text = App.StringTable.Get(2490);
-            this.ActivateButton.UseVisualStyleBackColor = true;
-            this.ActivateButton.Click += new System.EventHandler(this.OnFloatingModeClick);
+            this.ActivateFloatingButton.Font = new System.Drawing.Font(App.StringTable.Get(2227), 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.ActivateFloatingButton.Location = new System.Drawing.Point(0, 0);
+            this.ActivateFloatingButton.Name = App.StringTable.Get(2451);
+            this.ActivateFloatingButton.Size = new System.Drawing.Size(148, 28);
+            this.ActivateFloatingButton.TabIndex = 17;
+            this.ActivateFloatingButton.Text = App.StringTable.Get(2490);
+            this.ActivateFloatingButton.UseVisualStyleBackColor = true;
+            this.ActivateFloatingButton.Click += new System.EventHandler(this.OnActivateFloatingClick);
             // 
-            // RegisterButton
+            // HideButton
             // 
-            this.RegisterButton.Location = new System.Drawing.Point(326, 19);
-            this.RegisterButton.Name = App.StringTable.Get(2525);
-            this.RegisterButton.Size = new System.Drawing.Size(114, 28);
-            this.RegisterButton.TabIndex = 1;
-            this.RegisterButton.Text = App.StringTable.Get(2542);
-            this.RegisterButton.UseVisualStyleBackColor = true;
-            this.RegisterButton.Click += new System.EventHandler(this.OnHideClick);
+            this.HideButton.Location = new System.Drawing.Point(326, 19);
+            this.HideButton.Name = App.StringTable.Get(2525);
+            this.HideButton.Size = new System.Drawing.Size(114, 28);
+            this.HideButton.TabIndex = 1;
+            this.HideButton.Text = App.StringTable.Get(2542);
+            this.HideButton.UseVisualStyleBackColor = true;
+            this.HideButton.Click += new System.EventHandler(this.OnHideClick);
             // 
-            // BrowseButton
+            // ValidateOnlineButton
             // 
-            this.BrowseButton.Location = new System.Drawing.Point(18, 78);
-            this.BrowseButton.Name = App.StringTable.Get(2555);
-            this.BrowseButton.Size = new System.Drawing.Size(170, 28);
-            this.BrowseButton.TabIndex = 2;
-            this.BrowseButton.Text = App.StringTable.Get(2594);
-            this.BrowseButton.UseVisualStyleBackColor = true;
-            this.BrowseButton.Click += new System.EventHandler(this.OnValidateOnlineClick);
+            this.ValidateOnlineButton.Location = new System.Drawing.Point(18, 78);
+            this.ValidateOnlineButton.Name = App.StringTable.Get(2555);
+            this.ValidateOnlineButton.Size = new System.Drawing.Size(170, 28);
+            this.ValidateOnlineButton.TabIndex = 2;
+            this.ValidateOnlineButton.Text = App.StringTable.Get(2594);
+            this.ValidateOnlineButton.UseVisualStyleBackColor = true;
+            this.ValidateOnlineButton.Click += new System.EventHandler(this.OnValidateOnlineClick);
             // 
             // CodeTextBox
             // 
@@ -170,27 +170,27 @@ namespace dranolix.Licensing
             this.CodeLabel.Text = App.StringTable.Get(2697);
             this.CodeLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
-            // ExitButton
+            // ReturnOnlineButton
             // 
-            this.ExitButton.Font = new System.Drawing.Font(App.StringTable.Get(2227), 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.ExitButton.Location = new System.Drawing.Point(0, 0);
-            this.ExitButton.Name = App.StringTable.Get(2722);
-            this.ExitButton.Size = new System.Drawing.Size(148, 28);
-            this.ExitButton.TabIndex = 14;
-            this.ExitButton.Text = App.StringTable.Get(2761);
-            this.ExitButton.UseVisualStyleBackColor = true;
-            this.ExitButton.Click += new System.EventHandler(this.OnOnlineCodeClick);
+            this.ReturnOnlineButton.Font = new System.Drawing.Font(App.StringTable.Get(2227), 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.ReturnOnlineButton.Location = new System.Drawing.Point(0, 0);
+            this.ReturnOnlineButton.Name = App.StringTable.Get(2722);
+            this.ReturnOnlineButton.Size = new System.Drawing.Size(148, 28);
+            this.ReturnOnlineButton.TabIndex = 14;
+            this.ReturnOnlineButton.Text = App.StringTable.Get(2761);
+            this.ReturnOnlineButton.UseVisualStyleBackColor = true;
+            this.ReturnOnlineButton.Click += new System.EventHandler(this.OnReturnOnlineClick);
             // 
-            // ActivateLeftButton
+            // ActivateOnlineButton
             // 
-            this.ActivateLeftButton.Font = new System.Drawing.Font(App.StringTable.Get(2227), 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.ActivateLeftButton.Location = new System.Drawing.Point(0, 0);
-            this.ActivateLeftButton.Name = App.StringTable.Get(2796);
-            this.ActivateLeftButton.Size = new System.Drawing.Size(148, 28);
-            this.ActivateLeftButton.TabIndex = 13;
-            this.ActivateLeftButton.Text = App.StringTable.Get(2831);
-            this.ActivateLeftButton.UseVisualStyleBackColor = true;
-            this.ActivateLeftButton.Click += new System.EventHandler(this.OnOnlineModeClick);
+            this.ActivateOnlineButton.Font = new System.Drawing.Font(App.StringTable.Get(2227), 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.ActivateOnlineButton.Location = new System.Drawing.Point(0, 0);
+            this.ActivateOnlineButton.Name = App.StringTable.Get(2796);
+            this.ActivateOnlineButton.Size = new System.Drawing.Size(148, 28);
+            this.ActivateOnlineButton.TabIndex = 13;
+            this.ActivateOnlineButton.Text = App.StringTable.Get(2831);
+            this.ActivateOnlineButton.UseVisualStyleBackColor = true;
+            this.ActivateOnlineButton.Click += new System.EventHandler(this.OnActivateOnlineClick);
             // 
             // InternetUrlTextBox
             // 
@@ -208,74 +208,74 @@ namespace dranolix.Licensing
             this.NameLabel.TabIndex = 0;
             this.NameLabel.Text = App.StringTable.Get(2920);
             // 
-            // ContinueButton
+            // ReturnManualButton
             // 
-            this.ContinueButton.Font = new System.Drawing.Font(App.StringTable.Get(2227), 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.ContinueButton.Location = new System.Drawing.Point(0, 0);
-            this.ContinueButton.Name = App.StringTable.Get(2961);
-            this.ContinueButton.Size = new System.Drawing.Size(148, 28);
-            this.ContinueButton.TabIndex = 16;
-            this.ContinueButton.Text = App.StringTable.Get(3004);
-            this.ContinueButton.UseVisualStyleBackColor = true;
-            this.ContinueButton.Click += new System.EventHandler(this.OnManualCodeClick);
+            this.ReturnManualButton.Font = new System.Drawing.Font(App.StringTable.Get(2227), 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.ReturnManualButton.Location = new System.Drawing.Point(0, 0);
+            this.ReturnManualButton.Name = App.StringTable.Get(2961);
+            this.ReturnManualButton.Size = new System.Drawing.Size(148, 28);
+            this.ReturnManualButton.TabIndex = 16;
+            this.ReturnManualButton.Text = App.StringTable.Get(3004);
+            this.ReturnManualButton.UseVisualStyleBackColor = true;
+            this.ReturnManualButton.Click += new System.EventHandler(this.OnReturnManualClick);
             // 
-            // ActivateRightButton
+            // ActivateManualButton
             // 
-            this.ActivateRightButton.Font = new System.Drawing.Font(App.StringTable.Get(2227), 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.ActivateRightButton.Location = new System.Drawing.Point(0, 0);
-            this.ActivateRightButton.Name = App.StringTable.Get(3041);
-            this.ActivateRightButton.Size = new System.Drawing.Size(148, 28);
-            this.ActivateRightButton.TabIndex = 15;
-            this.ActivateRightButton.Text = App.StringTable.Get(3080);
-            this.ActivateRightButton.UseVisualStyleBackColor = true;
-            this.ActivateRightButton.Click += new System.EventHandler(this.OnManualModeClick);
+            this.ActivateManualButton.Font = new System.Drawing.Font(App.StringTable.Get(2227), 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.ActivateManualButton.Location = new System.Drawing.Point(0, 0);
+            this.ActivateManualButton.Name = App.StringTable.Get(3041);
+            this.ActivateManualButton.Size = new System.Drawing.Size(148, 28);
+            this.ActivateManualButton.TabIndex = 15;
+            this.ActivateManualButton.Text = App.StringTable.Get(3080);
+            this.ActivateManualButton.UseVisualStyleBackColor = true;
+            this.ActivateManualButton.Click += new System.EventHandler(this.OnActivateManualClick);
             // 
-            // PasteButton
+            // CheckStatusButton
             // 
-            this.PasteButton.Location = new System.Drawing.Point(22, 19);
-            this.PasteButton.Name = App.StringTable.Get(3113);
-            this.PasteButton.Size = new System.Drawing.Size(166, 28);
-            this.PasteButton.TabIndex = 0;
-            this.PasteButton.Text = App.StringTable.Get(3144);
-            this.PasteButton.UseVisualStyleBackColor = true;
-            this.PasteButton.Click += new System.EventHandler(this.OnCheckStatusClick);
+            this.CheckStatusButton.Location = new System.Drawing.Point(22, 19);
+            this.CheckStatusButton.Name = App.StringTable.Get(3113);
+            this.CheckStatusButton.Size = new System.Drawing.Size(166, 28);
+            this.CheckStatusButton.TabIndex = 0;
+            this.CheckStatusButton.Text = App.StringTable.Get(3144);
+            this.CheckStatusButton.UseVisualStyleBackColor = true;
+            this.CheckStatusButton.Click += new System.EventHandler(this.OnCheckStatusClick);
             // 
-            // SaveButton
+            // ValidateLeasedButton
             // 
-            this.SaveButton.Location = new System.Drawing.Point(214, 19);
-            this.SaveButton.Name = App.StringTable.Get(3171);
-            this.SaveButton.Size = new System.Drawing.Size(178, 28);
-            this.SaveButton.TabIndex = 1;
-            this.SaveButton.Text = App.StringTable.Get(3220);
-            this.SaveButton.UseVisualStyleBackColor = true;
-            this.SaveButton.Click += new System.EventHandler(this.OnValidateLeasedClick);
+            this.ValidateLeasedButton.Location = new System.Drawing.Point(214, 19);
+            this.ValidateLeasedButton.Name = App.StringTable.Get(3171);
+            this.ValidateLeasedButton.Size = new System.Drawing.Size(178, 28);
+            this.ValidateLeasedButton.TabIndex = 1;
+            this.ValidateLeasedButton.Text = App.StringTable.Get(3220);
+            this.ValidateLeasedButton.UseVisualStyleBackColor = true;
+            this.ValidateLeasedButton.Click += new System.EventHandler(this.OnValidateLeasedClick);
             // 
-            // ExitTopButton
+            // ReturnLeasedButton
             // 
-            this.ExitTopButton.Font = new System.Drawing.Font(App.StringTable.Get(2227), 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.ExitTopButton.Location = new System.Drawing.Point(0, 0);
-            this.ExitTopButton.Name = App.StringTable.Get(3269);
-            this.ExitTopButton.Size = new System.Drawing.Size(148, 28);
-            this.ExitTopButton.TabIndex = 20;
-            this.ExitTopButton.Text = App.StringTable.Get(3306);
-            this.ExitTopButton.UseVisualStyleBackColor = true;
-            this.ExitTopButton.Click += new System.EventHandler(this.OnLeasedCodeClick);
+            this.ReturnLeasedButton.Font = new System.Drawing.Font(App.StringTable.Get(2227), 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.ReturnLeasedButton.Location = new System.Drawing.Point(0, 0);
+            this.ReturnLeasedButton.Name = App.StringTable.Get(3269);
+            this.ReturnLeasedButton.Size = new System.Drawing.Size(148, 28);
+            this.ReturnLeasedButton.TabIndex = 20;
+            this.ReturnLeasedButton.Text = App.StringTable.Get(3306);
+            this.ReturnLeasedButton.UseVisualStyleBackColor = true;
+            this.ReturnLeasedButton.Click += new System.EventHandler(this.OnReturnLeasedClick);
             // 
-            // ActivateTopButton
+            // ActivateLeasedButton
             // 
-            this.ActivateTopButton.Font = new System.Drawing.Font(App.StringTable.Get(2227), 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.ActivateTopButton.Location = new System.Drawing.Point(0, 0);
-            this.ActivateTopButton.Name = App.StringTable.Get(3339);
-            this.ActivateTopButton.Size = new System.Drawing.Size(148, 28);
-            this.ActivateTopButton.TabIndex = 19;
-            this.ActivateTopButton.Text = App.StringTable.Get(3372);
-            this.ActivateTopButton.UseVisualStyleBackColor = true;
-            this.ActivateTopButton.Click += new System.EventHandler(this.OnLeasedModeClick);
+            this.ActivateLeasedButton.Font = new System.Drawing.Font(App.StringTable.Get(2227), 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.ActivateLeasedButton.Location = new System.Drawing.Point(0, 0);
+            this.ActivateLeasedButton.Name = App.StringTable.Get(3339);
+            this.ActivateLeasedButton.Size = new System.Drawing.Size(148, 28);
+            this.ActivateLeasedButton.TabIndex = 19;
+            this.ActivateLeasedButton.Text = App.StringTable.Get(3372);
+            this.ActivateLeasedButton.UseVisualStyleBackColor = true;
+            this.ActivateLeasedButton.Click += new System.EventHandler(this.OnActivateLeasedClick);
             // 
             // FirstGroupBox
             // 
-            this.FirstGroupBox.Controls.Add(this.FileButton);
-            this.FirstGroupBox.Controls.Add(this.BrowseButton);
+            this.FirstGroupBox.Controls.Add(this.OnlineInfoButton);
+            this.FirstGroupBox.Controls.Add(this.ValidateOnlineButton);
             this.FirstGroupBox.Controls.Add(this.InternetUrlTextBox);
             this.FirstGroupBox.Controls.Add(this.NameLabel);
             this.FirstGroupBox.Location = new System.Drawing.Point(12, 94);
@@ -285,15 +285,15 @@ namespace dranolix.Licensing
             this.FirstGroupBox.TabStop = false;
             this.FirstGroupBox.Text = App.StringTable.Get(3458);
             // 
-            // FileButton
+            // OnlineInfoButton
             // 
-            this.FileButton.Location = new System.Drawing.Point(214, 78);
-            this.FileButton.Name = App.StringTable.Get(3503);
-            this.FileButton.Size = new System.Drawing.Size(162, 28);
-            this.FileButton.TabIndex = 3;
-            this.FileButton.Text = App.StringTable.Get(3568);
-            this.FileButton.UseVisualStyleBackColor = true;
-            this.FileButton.Click += new System.EventHandler(this.OnShowOnlineInfoClick);
+            this.OnlineInfoButton.Location = new System.Drawing.Point(214, 78);
+            this.OnlineInfoButton.Name = App.StringTable.Get(3503);
+            this.OnlineInfoButton.Size = new System.Drawing.Size(162, 28);
+            this.OnlineInfoButton.TabIndex = 3;
+            this.OnlineInfoButton.Text = App.StringTable.Get(3568);
+            this.OnlineInfoButton.UseVisualStyleBackColor = true;
+            this.OnlineInfoButton.Click += new System.EventHandler(this.OnShowOnlineInfoClick);
             // 
             // ThirdGroupBox
             // 
@@ -337,7 +337,7 @@ namespace dranolix.Licensing
             // 
             // FifthGroupBox
             // 
-            this.FifthGroupBox.Controls.Add(this.PasteButton);
+            this.FifthGroupBox.Controls.Add(this.CheckStatusButton);
             this.FifthGroupBox.Location = new System.Drawing.Point(110, 290);
             this.FifthGroupBox.Name = App.StringTable.Get(3738);
             this.FifthGroupBox.Size = new System.Drawing.Size(210, 60);
@@ -346,8 +346,8 @@ namespace dranolix.Licensing
             // 
             // SecondGroupBox
             // 
-            this.SecondGroupBox.Controls.Add(this.SaveButton);
-            this.SecondGroupBox.Controls.Add(this.OkButton);
+            this.SecondGroupBox.Controls.Add(this.ValidateLeasedButton);
+            this.SecondGroupBox.Controls.Add(this.ValidateFloatingButton);
             this.SecondGroupBox.Location = new System.Drawing.Point(12, 223);
             this.SecondGroupBox.Name = App.StringTable.Get(3769);
             this.SecondGroupBox.Size = new System.Drawing.Size(412, 61);
@@ -355,15 +355,15 @@ namespace dranolix.Licensing
             this.SecondGroupBox.TabStop = false;
             this.SecondGroupBox.Text = App.StringTable.Get(3818);
             // 
-            // SerialButton
+            // FloatingInfoButton
             // 
-            this.SerialButton.Location = new System.Drawing.Point(404, 87);
-            this.SerialButton.Name = App.StringTable.Get(3855);
-            this.SerialButton.Size = new System.Drawing.Size(49, 21);
-            this.SerialButton.TabIndex = 25;
-            this.SerialButton.Text = App.StringTable.Get(3918);
-            this.SerialButton.UseVisualStyleBackColor = true;
-            this.SerialButton.Click += new System.EventHandler(this.OnShowFloatingInfoClick);
+            this.FloatingInfoButton.Location = new System.Drawing.Point(404, 87);
+            this.FloatingInfoButton.Name = App.StringTable.Get(3855);
+            this.FloatingInfoButton.Size = new System.Drawing.Size(49, 21);
+            this.FloatingInfoButton.TabIndex = 25;
+            this.FloatingInfoButton.Text = App.StringTable.Get(3918);
+            this.FloatingInfoButton.UseVisualStyleBackColor = true;
+            this.FloatingInfoButton.Click += new System.EventHandler(this.OnShowFloatingInfoClick);
             // 
             // SerialTextBox
             // 
@@ -410,35 +410,35 @@ namespace dranolix.Licensing
             // 
             // SixthGroupBox
             // 
-            this.SixthGroupBox.Controls.Add(this.ServerButton);
-            this.SixthGroupBox.Controls.Add(this.DetailsButton);
-            this.SixthGroupBox.Controls.Add(this.RegisterButton);
+            this.SixthGroupBox.Controls.Add(this.WebsiteButton);
+            this.SixthGroupBox.Controls.Add(this.HelpDocumentButton);
+            this.SixthGroupBox.Controls.Add(this.HideButton);
             this.SixthGroupBox.Location = new System.Drawing.Point(16, 324);
             this.SixthGroupBox.Name = App.StringTable.Get(4107);
             this.SixthGroupBox.Size = new System.Drawing.Size(492, 62);
             this.SixthGroupBox.TabIndex = 0;
             this.SixthGroupBox.TabStop = false;
             // 
-            // ServerButton
+            // WebsiteButton
             // 
-            this.ServerButton.Location = new System.Drawing.Point(52, 19);
-            this.ServerButton.Name = App.StringTable.Get(4126);
-            this.ServerButton.Size = new System.Drawing.Size(114, 28);
-            this.ServerButton.TabIndex = 2;
-            this.ServerButton.Text = App.StringTable.Get(4157);
-            this.ServerButton.UseVisualStyleBackColor = true;
-            this.ServerButton.Click += new System.EventHandler(this.OnOpenWebsiteClick);
+            this.WebsiteButton.Location = new System.Drawing.Point(52, 19);
+            this.WebsiteButton.Name = App.StringTable.Get(4126);
+            this.WebsiteButton.Size = new System.Drawing.Size(114, 28);
+            this.WebsiteButton.TabIndex = 2;
+            this.WebsiteButton.Text = App.StringTable.Get(4157);
+            this.WebsiteButton.UseVisualStyleBackColor = true;
+            this.WebsiteButton.Click += new System.EventHandler(this.OnOpenWebsiteClick);
             // 
-            // DetailsButton
+            // HelpDocumentButton
             // 
-            this.DetailsButton.Location = new System.Drawing.Point(189, 19);
-            this.DetailsButton.Name = App.StringTable.Get(4194);
-            this.DetailsButton.Size = new System.Drawing.Size(114, 28);
-            this.DetailsButton.TabIndex = 0;
-            this.DetailsButton.Text = App.StringTable.Get(4209);
-            this.DetailsButton.UseVisualStyleBackColor = true;
-            this.DetailsButton.Click += new System.EventHandler(this.OnHelpButtonClick);
-            this.DetailsButton.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnInfoKeyDown);
+            this.HelpDocumentButton.Location = new System.Drawing.Point(189, 19);
+            this.HelpDocumentButton.Name = App.StringTable.Get(4194);
+            this.HelpDocumentButton.Size = new System.Drawing.Size(114, 28);
+            this.HelpDocumentButton.TabIndex = 0;
+            this.HelpDocumentButton.Text = App.StringTable.Get(4209);
+            this.HelpDocumentButton.UseVisualStyleBackColor = true;
+            this.HelpDocumentButton.Click += new System.EventHandler(this.OnHelpButtonClick);
+            this.HelpDocumentButton.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnInfoKeyUp);
             // 
             // ProductNameTextBox
             // 
@@ -537,13 +537,13 @@ namespace dranolix.Licensing
             // 
             // EighthGroupBox
             // 
-            this.EighthGroupBox.Controls.Add(this.HelpButton);
+            this.EighthGroupBox.Controls.Add(this.CopyButton);
             this.EighthGroupBox.Controls.Add(this.MachineCodeTextBox);
             this.EighthGroupBox.Controls.Add(this.ContactLabel);
-            this.EighthGroupBox.Controls.Add(this.TrialButton);
+            this.EighthGroupBox.Controls.Add(this.ServerSettingsButton);
             this.EighthGroupBox.Controls.Add(this.ModeLabel);
             this.EighthGroupBox.Controls.Add(this.VersionTextBox);
-            this.EighthGroupBox.Controls.Add(this.SerialButton);
+            this.EighthGroupBox.Controls.Add(this.FloatingInfoButton);
             this.EighthGroupBox.Controls.Add(this.ModeComboBox);
             this.EighthGroupBox.Controls.Add(this.KeyTextBox);
             this.EighthGroupBox.Controls.Add(this.VersionLabel);
@@ -559,36 +559,36 @@ namespace dranolix.Licensing
             this.EighthGroupBox.TabIndex = 32;
             this.EighthGroupBox.TabStop = false;
             // 
-            // HelpButton
+            // CopyButton
             // 
-            this.HelpButton.Image = App.Images.CopySmallPng;
-            this.HelpButton.Location = new System.Drawing.Point(456, 88);
-            this.HelpButton.Name = App.StringTable.Get(4644);
-            this.HelpButton.Size = new System.Drawing.Size(32, 32);
-            this.HelpButton.TabIndex = 37;
-            this.HelpButton.UseVisualStyleBackColor = true;
-            this.HelpButton.Click += new System.EventHandler(this.OnCopyClick);
+            this.CopyButton.Image = App.Images.CopySmallPng;
+            this.CopyButton.Location = new System.Drawing.Point(456, 88);
+            this.CopyButton.Name = App.StringTable.Get(4644);
+            this.CopyButton.Size = new System.Drawing.Size(32, 32);
+            this.CopyButton.TabIndex = 37;
+            this.CopyButton.UseVisualStyleBackColor = true;
+            this.CopyButton.Click += new System.EventHandler(this.OnCopyClick);
             // 
-            // TrialButton
+            // ServerSettingsButton
             // 
-            this.TrialButton.Location = new System.Drawing.Point(344, 87);
-            this.TrialButton.Name = App.StringTable.Get(4681);
-            this.TrialButton.Size = new System.Drawing.Size(58, 21);
-            this.TrialButton.TabIndex = 33;
-            this.TrialButton.Text = App.StringTable.Get(4746);
-            this.TrialButton.UseVisualStyleBackColor = true;
-            this.TrialButton.Click += new System.EventHandler(this.OnServerSettingsClick);
+            this.ServerSettingsButton.Location = new System.Drawing.Point(344, 87);
+            this.ServerSettingsButton.Name = App.StringTable.Get(4681);
+            this.ServerSettingsButton.Size = new System.Drawing.Size(58, 21);
+            this.ServerSettingsButton.TabIndex = 33;
+            this.ServerSettingsButton.Text = App.StringTable.Get(4746);
+            this.ServerSettingsButton.UseVisualStyleBackColor = true;
+            this.ServerSettingsButton.Click += new System.EventHandler(this.OnServerSettingsClick);
             // 
             // NinthGroupBox
             // 
-            this.NinthGroupBox.Controls.Add(this.ContinueButton);
-            this.NinthGroupBox.Controls.Add(this.ActivateLeftButton);
-            this.NinthGroupBox.Controls.Add(this.ActivateTopButton);
-            this.NinthGroupBox.Controls.Add(this.ActivateRightButton);
-            this.NinthGroupBox.Controls.Add(this.CancelButton);
-            this.NinthGroupBox.Controls.Add(this.ActivateButton);
-            this.NinthGroupBox.Controls.Add(this.ExitTopButton);
-            this.NinthGroupBox.Controls.Add(this.ExitButton);
+            this.NinthGroupBox.Controls.Add(this.ReturnManualButton);
+            this.NinthGroupBox.Controls.Add(this.ActivateOnlineButton);
+            this.NinthGroupBox.Controls.Add(this.ActivateLeasedButton);
+            this.NinthGroupBox.Controls.Add(this.ActivateManualButton);
+            this.NinthGroupBox.Controls.Add(this.ReturnFloatingButton);
+            this.NinthGroupBox.Controls.Add(this.ActivateFloatingButton);
+            this.NinthGroupBox.Controls.Add(this.ReturnLeasedButton);
+            this.NinthGroupBox.Controls.Add(this.ReturnOnlineButton);
             this.NinthGroupBox.Location = new System.Drawing.Point(184, 286);
             this.NinthGroupBox.Name = App.StringTable.Get(4765);
             this.NinthGroupBox.Size = new System.Drawing.Size(148, 28);
@@ -620,16 +620,16 @@ namespace dranolix.Licensing
             this.ValidityTextBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.ValidityTextBox.Visible = false;
             // 
-            // PrintButton
+            // AdminActivateButton
             // 
-            this.PrintButton.ForeColor = System.Drawing.Color.Maroon;
-            this.PrintButton.Location = new System.Drawing.Point(367, 286);
-            this.PrintButton.Name = App.StringTable.Get(4890);
-            this.PrintButton.Size = new System.Drawing.Size(89, 28);
-            this.PrintButton.TabIndex = 36;
-            this.PrintButton.Text = App.StringTable.Get(4949);
-            this.PrintButton.UseVisualStyleBackColor = true;
-            this.PrintButton.Click += new System.EventHandler(this.OnActivateClick);
+            this.AdminActivateButton.ForeColor = System.Drawing.Color.Maroon;
+            this.AdminActivateButton.Location = new System.Drawing.Point(367, 286);
+            this.AdminActivateButton.Name = App.StringTable.Get(4890);
+            this.AdminActivateButton.Size = new System.Drawing.Size(89, 28);
+            this.AdminActivateButton.TabIndex = 36;
+            this.AdminActivateButton.Text = App.StringTable.Get(4949);
+            this.AdminActivateButton.UseVisualStyleBackColor = true;
+            this.AdminActivateButton.Click += new System.EventHandler(this.OnActivateClick);
             // 
             // RefreshTimer
             // 
@@ -640,7 +640,7 @@ namespace dranolix.Licensing
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(523, 400);
-            this.Controls.Add(this.PrintButton);
+            this.Controls.Add(this.AdminActivateButton);
             this.Controls.Add(this.ValidityTextBox);
             this.Controls.Add(this.EighthGroupBox);
             this.Controls.Add(this.SerialTextBox);

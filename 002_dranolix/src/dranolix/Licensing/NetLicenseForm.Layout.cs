@@ -116,7 +116,7 @@ namespace dranolix.Licensing
 			DocumentLauncher.OpenDocument("");
 		}
 
-		private void OnInfoKeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+		private void OnInfoKeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			// Modifiers must be exactly Ctrl+Shift. Adding Alt does not open the dialog.
 			if (e.KeyCode == Keys.I && e.Modifiers == (Keys.Shift | Keys.Control))
@@ -216,14 +216,14 @@ namespace dranolix.Licensing
             ModeComboBox.Visible = !bItsEvaluation && iLicType == 1;
             VersionTextBox.Visible = bItsEvaluation;
             ModeTextBox.Visible = bItsEvaluation;
-            ActivateButton.Visible = !bItsEvaluation && iLicType == 0 && iLicEvalType == 0;
-            ActivateTopButton.Visible = !bItsEvaluation && iLicType == 0 && iLicEvalType == 1;
-            ActivateLeftButton.Visible = !bItsEvaluation && iLicType == 1 && iServerType == 0;
-            ActivateRightButton.Visible = !bItsEvaluation && iLicType == 1 && iServerType == 1;
-            CancelButton.Visible = bItsEvaluation && lms == LicStatusMode.Floating;
-            ExitTopButton.Visible = bItsEvaluation && lms == LicStatusMode.Leased;
-            ExitButton.Visible = bItsEvaluation && lms == LicStatusMode.Online;
-            ContinueButton.Visible = bItsEvaluation && lms == LicStatusMode.Manual;
+            ActivateFloatingButton.Visible = !bItsEvaluation && iLicType == 0 && iLicEvalType == 0;
+            ActivateLeasedButton.Visible = !bItsEvaluation && iLicType == 0 && iLicEvalType == 1;
+            ActivateOnlineButton.Visible = !bItsEvaluation && iLicType == 1 && iServerType == 0;
+            ActivateManualButton.Visible = !bItsEvaluation && iLicType == 1 && iServerType == 1;
+            ReturnFloatingButton.Visible = bItsEvaluation && lms == LicStatusMode.Floating;
+            ReturnLeasedButton.Visible = bItsEvaluation && lms == LicStatusMode.Leased;
+            ReturnOnlineButton.Visible = bItsEvaluation && lms == LicStatusMode.Online;
+            ReturnManualButton.Visible = bItsEvaluation && lms == LicStatusMode.Manual;
             // Server settings are editable only when running as administrator.
             EighthGroupBox.Enabled = bServerSettingsIsVisible;
             NinthGroupBox.Visible = bServerSettingsIsVisible;
@@ -232,17 +232,17 @@ namespace dranolix.Licensing
             MachineCodeTextBox.BackColor = SystemColors.ControlLight;
             if (bServerSettingsIsVisible)
             {
-	            PrintButton.Hide();
+	            AdminActivateButton.Hide();
 	            ValidityLabel.Text = "";
             }
             else if (ActivationType == 1 || ActivationType == 2 || ActivationType == 3)
             {
-	            PrintButton.Show();
+	            AdminActivateButton.Show();
 	            ValidityLabel.Text = bServerSettingsIsVisible ? "" : StringTable.GetString(12851);
             }
             else
             {
-	            PrintButton.Hide();
+	            AdminActivateButton.Hide();
 	            ValidityLabel.Text = bServerSettingsIsVisible ? "" : StringTable.GetString(13097);
             }
             if (bItsEvaluation == false)
@@ -253,14 +253,14 @@ namespace dranolix.Licensing
 	            ModeLabel.Text =(iLicType == 0?StringTable.GetString(13538):StringTable.GetString(13487) );
 	            KeyLabel.Visible = (iLicType == 0 ? bServerSettingsIsVisible:false);
 	            KeyTextBox.Visible = (iLicType== 0 ? bServerSettingsIsVisible:false);
-	            SerialButton.Visible = (iLicType == 0 ? bServerSettingsIsVisible:false);
-	            TrialButton.Visible = (iLicType == 0 ? bServerSettingsIsVisible:false);
+	            FloatingInfoButton.Visible = (iLicType == 0 ? bServerSettingsIsVisible:false);
+	            ServerSettingsButton.Visible = (iLicType == 0 ? bServerSettingsIsVisible:false);
 
 	            CodeLabel.Visible = false;
 	            CodeTextBox.Visible = false;
 	            ContactLabel.Visible = (iLicType != 1 || iServerType != 1 ? false : bServerSettingsIsVisible);
 	            MachineCodeTextBox.Visible = (iLicType != 1 || iServerType != 1 ? false : bServerSettingsIsVisible);
-	            HelpButton.Visible = (iLicType != 1 || iServerType != 1 ? false : bServerSettingsIsVisible);
+	            CopyButton.Visible = (iLicType != 1 || iServerType != 1 ? false : bServerSettingsIsVisible);
 
 	            // The states that are not yet licensed stop here. Everything below describes an
 	            // installed licence.
@@ -305,13 +305,13 @@ namespace dranolix.Licensing
             VersionTextBox.Text = (bLeasedOrFloating ? StringTable.GetString(12100) : StringTable.GetString(13761));
             KeyLabel.Visible = (bLeasedOrFloating ? bServerSettingsIsVisible : false);
             KeyTextBox.Visible = (bLeasedOrFloating ? bServerSettingsIsVisible : false);
-            SerialButton.Visible = (bLeasedOrFloating ? bServerSettingsIsVisible : false);
-            TrialButton.Visible = (bLeasedOrFloating ? bServerSettingsIsVisible : false);
+            FloatingInfoButton.Visible = (bLeasedOrFloating ? bServerSettingsIsVisible : false);
+            ServerSettingsButton.Visible = (bLeasedOrFloating ? bServerSettingsIsVisible : false);
             CodeLabel.Visible = (lms != LicStatusMode.Online ? false : bServerSettingsIsVisible);
             CodeTextBox.Visible = (lms != LicStatusMode.Online ? false : bServerSettingsIsVisible);
             ContactLabel.Visible = (lms != LicStatusMode.Manual ? false : bServerSettingsIsVisible);
             MachineCodeTextBox.Visible = (lms != LicStatusMode.Manual ? false : bServerSettingsIsVisible);
-            HelpButton.Visible = (lms == LicStatusMode.Online || lms == LicStatusMode.Manual ? bServerSettingsIsVisible : false);
+            CopyButton.Visible = (lms == LicStatusMode.Online || lms == LicStatusMode.Manual ? bServerSettingsIsVisible : false);
         }
 
 		private void OnPrimaryComboChanged(object sender, System.EventArgs e)

@@ -214,44 +214,44 @@ namespace dranolix.Licensing
             RefreshLicenseStatus(true, true);
         }
 
-        private void OnManualModeClick(object sender, EventArgs e)
+        private void OnActivateManualClick(object sender, EventArgs e)
         {
             ActivateLicense(LicStatusMode.Manual);
         }
 
-        private void OnOnlineModeClick(object sender, EventArgs e)
+        private void OnActivateOnlineClick(object sender, EventArgs e)
         {
             ActivateLicense(LicStatusMode.Online);
         }
 
-        private void OnFloatingModeClick(object sender, EventArgs e)
+        private void OnActivateFloatingClick(object sender, EventArgs e)
         {
             ActivateLicense(LicStatusMode.Floating);
         }
 
-        private void OnLeasedModeClick(object sender, EventArgs e)
+        private void OnActivateLeasedClick(object sender, EventArgs e)
         {
             ActivateLicense(LicStatusMode.Leased);
         }
 
-        private void OnManualCodeClick(object sender, EventArgs e)
+        private void OnReturnManualClick(object sender, EventArgs e)
         {
-            ValidateLicenseMode(LicStatusMode.Manual);
+            ReturnLicense(LicStatusMode.Manual);
         }
 
-        private void OnOnlineCodeClick(object sender, EventArgs e)
+        private void OnReturnOnlineClick(object sender, EventArgs e)
         {
-            ValidateLicenseMode(LicStatusMode.Online);
+            ReturnLicense(LicStatusMode.Online);
         }
 
-        private void OnFloatingCodeClick(object sender, EventArgs e)
+        private void OnReturnFloatingClick(object sender, EventArgs e)
         {
-            ValidateLicenseMode(LicStatusMode.Floating);
+            ReturnLicense(LicStatusMode.Floating);
         }
 
-        private void OnLeasedCodeClick(object sender, EventArgs e)
+        private void OnReturnLeasedClick(object sender, EventArgs e)
         {
-            ValidateLicenseMode(LicStatusMode.Leased);
+            ReturnLicense(LicStatusMode.Leased);
         }
 
         private void OnValidateOnlineClick(object sender, EventArgs e)

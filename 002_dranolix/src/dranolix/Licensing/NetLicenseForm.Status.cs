@@ -247,18 +247,18 @@ namespace dranolix.Licensing
             InternetUrlTextBox.Text = serviceUrl.InternetURL;
             CodeTextBox.Text = serialCodeStore.SerialCode;
 
-            ActivateButton.Text = StringTable.Get(10284);
-            ActivateTopButton.Text = StringTable.Get(10284);
-            ActivateLeftButton.Text = StringTable.Get(10284);
-            ActivateRightButton.Text = StringTable.Get(10284);
+            ActivateFloatingButton.Text = StringTable.Get(10284);
+            ActivateLeasedButton.Text = StringTable.Get(10284);
+            ActivateOnlineButton.Text = StringTable.Get(10284);
+            ActivateManualButton.Text = StringTable.Get(10284);
 
-            CancelButton.Text = "Return";
-            ExitTopButton.Text = "Return";
-            ExitButton.Text = "Return";
-            ContinueButton.Text = "Return";
+            ReturnFloatingButton.Text = "Return";
+            ReturnLeasedButton.Text = "Return";
+            ReturnOnlineButton.Text = "Return";
+            ReturnManualButton.Text = "Return";
 
             System.Windows.Forms.ToolTip ctt = new System.Windows.Forms.ToolTip();
-            ctt.SetToolTip(HelpButton, "Click to edit the Internet Address");
+            ctt.SetToolTip(CopyButton, "Click to edit the Internet Address");
 
             string csIP, csPort;
             ActivationCodeDecoder.ConvertUrlToIpAndPort(serviceUrl.NetworkURL, out csIP, out csPort);
