@@ -30,7 +30,7 @@ namespace dranolix.Licensing.Tests
         [Fact]
         public void HideRaisesTheStatusAndCloseNetLicenseFormReallyCloses()
         {
-            FieldInfo dialogShown = typeof(NetLicenseForm).GetField("dialogShown", BindingFlags.Static | BindingFlags.NonPublic);
+            FieldInfo closeAllowed = typeof(NetLicenseForm).GetField("closeAllowed", BindingFlags.Static | BindingFlags.NonPublic);
             try
             {
                 using (NetLicenseForm form = Forms.Open())
@@ -50,7 +50,7 @@ namespace dranolix.Licensing.Tests
             }
             finally
             {
-                dialogShown.SetValue(null, false);
+                closeAllowed.SetValue(null, false);
             }
         }
 

@@ -140,7 +140,7 @@ namespace dranolix.Licensing.Tests
             using (NetLicenseForm form = Forms.Open())
             {
                 Forms.Get<CryptoLicenseEx>(form, "cryptoLicense").LicenseServiceUrl = Service.NetworkUrl + "/CL/platypus.aspx";
-                Assert.Equal(-1, (int)Forms.Call(form, "FetchRevision", "code", ""));
+                Assert.Equal(-1, (int)Forms.Call(form, "FetchRegisteredCount", "code", ""));
                 Assert.True(service.WaitFor("method=datacntlic4"));
             }
         }

@@ -208,7 +208,7 @@ namespace dranolix.Licensing
                 // When offline, ExternalIPAdr keeps its earlier value.
                 if (ConnectivityChecker.IsConnected())
                 {
-                    FiIp = RequestLicense(LicStatusMode.Floating, false);
+                    FiIp = RequestExternalIPAddress(LicStatusMode.Floating, false);
                     if (String.IsNullOrEmpty(FiIp))
                         return;
                     cryptoLicense.ExternalIPAdr = FiIp;
@@ -230,8 +230,8 @@ namespace dranolix.Licensing
                 // A count at or above the total number of seats means none is free. For example, 5
                 // registered of 5 total is refused, and LicenseCode is set to the fixed message
                 // text.
-                int TotalRegLicAvailbl = FetchRevision(FiCode, "");
-                if (TotalRegLicAvailbl >= cryptoLicense.LicenseCount)
+                int registeredCount = FetchRegisteredCount(FiCode, "");
+                if (registeredCount >= cryptoLicense.LicenseCount)
                 {
                     cryptoLicense.licFailureReason = StringTable.Msg(8239);
                     MessageBox.Show(String.Format(StringTable.Msg(8272), new Object[] { }), StringTable.Msg(5631),
@@ -241,11 +241,11 @@ namespace dranolix.Licensing
                 // With at least one seat taken, the count is taken again including this machine's
                 // registered licence. If that second count is lower (e.g. 3 then 2), activation is
                 // refused.
-                if (TotalRegLicAvailbl > 0)
+                if (registeredCount > 0)
                 {
                     string RegLicInUse = cryptoLicense.GetRegistredFloatingLic();
-                    int TotalRegLicAvailbl2 = FetchRevision(FiCode, RegLicInUse);
-                    if (TotalRegLicAvailbl > TotalRegLicAvailbl2)
+                    int countWithRegistered = FetchRegisteredCount(FiCode, RegLicInUse);
+                    if (registeredCount > countWithRegistered)
                     {
                         cryptoLicense.licFailureReason = StringTable.Msg(8239);
                         MessageBox.Show(String.Format(StringTable.Msg(8476), AppN), StringTable.Msg(5631),
@@ -256,8 +256,8 @@ namespace dranolix.Licensing
                 cryptoLicense.Save();
                 // Success is judged only by the refreshed mode being Floating. Anything else
                 // reports the last licence status.
-                LicStatusMode gLic_01 = RefreshLicenseStatus(false, true);
-                if (gLic_01 == LicStatusMode.Floating)
+                LicStatusMode refreshedMode = RefreshLicenseStatus(false, true);
+                if (refreshedMode == LicStatusMode.Floating)
                 {
                     MessageBox.Show(String.Format(StringTable.Msg(8702), LicFailMode), StringTable.Msg(5631),
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -360,8 +360,8 @@ namespace dranolix.Licensing
                 MessageBoxDefaultButton.Button2) != DialogResult.Yes)
                 return;
 
-            // defaultText is cleared only after the user confirms.
-            defaultText = string.Empty;
+            // externalIPAddress is cleared only after the user confirms.
+            externalIPAddress = string.Empty;
 
             cryptoLicense.LicenseServiceUrl = GetServiceUrl(LicMode);
             cryptoLicense.SettingsFilePath = GetSettingsFilePath(LicMode);

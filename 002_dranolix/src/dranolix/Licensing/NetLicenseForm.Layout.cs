@@ -398,15 +398,15 @@ namespace dranolix.Licensing
 		{
 			// Copies whichever code box is showing. The machine code box is used when the
 			// activation code box is hidden.
-			string strIpFromForm = (CodeTextBox.Visible ? CodeTextBox.Text : MachineCodeTextBox.Text);
+			string strCode = (CodeTextBox.Visible ? CodeTextBox.Text : MachineCodeTextBox.Text);
 			// Clipboard.SetText throws on a null or empty string, so the clipboard is cleared
 			// instead.
-			if (String.IsNullOrEmpty(strIpFromForm))
+			if (String.IsNullOrEmpty(strCode))
 			{
 				Clipboard.Clear();
 				return;
 			}
-			Clipboard.SetText(strIpFromForm);
+			Clipboard.SetText(strCode);
 		}
 	}
 }

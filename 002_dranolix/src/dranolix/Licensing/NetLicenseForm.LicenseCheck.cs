@@ -50,7 +50,7 @@ namespace dranolix.Licensing
                         // on.
                         if (ConnectivityChecker.IsConnected())
                         {
-                            string ExternalIPAdr = RequestLicense(LicStatusMode.Floating);
+                            string ExternalIPAdr = RequestExternalIPAddress(LicStatusMode.Floating);
                             if (String.IsNullOrEmpty(ExternalIPAdr))
                             {
                                 currentStatus = LicStatusMode.Invalid;
@@ -89,8 +89,8 @@ namespace dranolix.Licensing
                             return 0;
 
                         }
-                        // The fetched code is stored before TryValidateStatus and FetchRevision
-                        // run, so those later steps see it.
+                        // The fetched code is stored before TryValidateStatus and
+                        // FetchRegisteredCount run, so those later steps see it.
                         cryptoLicense.SerialCode = LicCode;
 
                         string SN;
@@ -107,10 +107,10 @@ namespace dranolix.Licensing
                             return 0;
                         }
 
-                        int SlotsRegistryValue = FetchRevision(LicCode, "");
-                        // The check fails once the count from FetchRevision reaches MaxSlots. For
-                        // example, with MaxSlots 5 a count of 5 is rejected and a count of 4
-                        // passes.
+                        int SlotsRegistryValue = FetchRegisteredCount(LicCode, "");
+                        // The check fails once the count from FetchRegisteredCount reaches
+                        // MaxSlots. For example, with MaxSlots 5 a count of 5 is rejected and a
+                        // count of 4 passes.
                         if (SlotsRegistryValue >= cryptoLicense.LicenseCount)
                         {
                             currentStatus = LicStatusMode.Invalid;
@@ -129,7 +129,7 @@ namespace dranolix.Licensing
                         if (SlotsRegistryValue > 0)
                         {
                             string principalLicCode = cryptoLicense.GetRegistredFloatingLic();
-                            int principalSlotsRegistryValue = FetchRevision(LicCode, principalLicCode);
+                            int principalSlotsRegistryValue = FetchRegisteredCount(LicCode, principalLicCode);
 
                             if (SlotsRegistryValue > principalSlotsRegistryValue)
                             {
@@ -286,24 +286,24 @@ namespace dranolix.Licensing
         }
 
         /// <summary>
-        /// The window message whose number equals defaultRevision sets dialogShown, which changes
+        /// WM_QUERYENDSESSION, sent when Windows ends the session, sets closeAllowed, which changes
         /// how a close request is handled.
         /// </summary>
         protected override void WndProc(ref Message m)
         {
-            if (m.Msg == defaultRevision)
+            if (m.Msg == WM_QUERYENDSESSION)
             {
-                dialogShown = true;
+                closeAllowed = true;
             }
             base.WndProc(ref m);
         }
         /// <summary>
-        /// Until dialogShown is set, closing the window is cancelled; the form is hidden instead
+        /// Until closeAllowed is set, closing the window is cancelled; the form is hidden instead
         /// and the refreshed status is reported.
         /// </summary>
         private void HandleFormClosing(object sender, FormClosingEventArgs e)
         {
-            if (!dialogShown)
+            if (!closeAllowed)
             {
                 e.Cancel = true;
                 this.Hide();
@@ -393,17 +393,17 @@ namespace dranolix.Licensing
         {
             String LicenseCode = "";
 
-            CryptoLicenseEx rcrpLic;
+            CryptoLicenseEx serviceLicense;
 
-            rcrpLic = new CryptoLicenseEx();
+            serviceLicense = new CryptoLicenseEx();
 
-            rcrpLic.ValidationKey = cryptoLicense.ValidationKey;
-            rcrpLic.LicenseServiceUrl = GetServiceUrl(LicStatusMode.Floating);
+            serviceLicense.ValidationKey = cryptoLicense.ValidationKey;
+            serviceLicense.LicenseServiceUrl = GetServiceUrl(LicStatusMode.Floating);
 
             try
             {
-                LicenseCode = rcrpLic.CallWebMethod(StringTable.GetString(11680), new string[] { StringTable.GetString(11711), StringTable.GetString(10009) }, new string[] { AppId, GetSettingsFilePath(LicStatusMode.Floating) });
-                LicenseCode = rcrpLic.DecryptValue(LicenseCode);
+                LicenseCode = serviceLicense.CallWebMethod(StringTable.GetString(11680), new string[] { StringTable.GetString(11711), StringTable.GetString(10009) }, new string[] { AppId, GetSettingsFilePath(LicStatusMode.Floating) });
+                LicenseCode = serviceLicense.DecryptValue(LicenseCode);
             }
             catch (System.Net.WebException)
             {
@@ -411,7 +411,7 @@ namespace dranolix.Licensing
             }
             finally
             {
-                rcrpLic.Destroy();
+                serviceLicense.Destroy();
             }
 
             return LicenseCode;
@@ -424,17 +424,17 @@ namespace dranolix.Licensing
         {
             String LicenseCode = "";
 
-            CryptoLicenseEx rcrpLic;
+            CryptoLicenseEx serviceLicense;
 
-            rcrpLic = new CryptoLicenseEx();
+            serviceLicense = new CryptoLicenseEx();
 
-            rcrpLic.ValidationKey = cryptoLicense.ValidationKey;
-            rcrpLic.LicenseServiceUrl = GetServiceUrl(LicStatusMode.Leased);
+            serviceLicense.ValidationKey = cryptoLicense.ValidationKey;
+            serviceLicense.LicenseServiceUrl = GetServiceUrl(LicStatusMode.Leased);
 
             try
             {
-                LicenseCode = rcrpLic.CallWebMethod(StringTable.GetString(11841), new string[] { StringTable.GetString(11711), StringTable.GetString(10009) }, new string[] { AppId, GetSettingsFilePath(LicStatusMode.Leased) });
-                LicenseCode = rcrpLic.DecryptValue(LicenseCode);
+                LicenseCode = serviceLicense.CallWebMethod(StringTable.GetString(11841), new string[] { StringTable.GetString(11711), StringTable.GetString(10009) }, new string[] { AppId, GetSettingsFilePath(LicStatusMode.Leased) });
+                LicenseCode = serviceLicense.DecryptValue(LicenseCode);
             }
             catch (System.Net.WebException)
             {
@@ -442,7 +442,7 @@ namespace dranolix.Licensing
             }
             finally
             {
-                rcrpLic.Destroy();
+                serviceLicense.Destroy();
             }
 
             return LicenseCode;
@@ -453,7 +453,7 @@ namespace dranolix.Licensing
         /// user. An empty string comes back when the service value matches the unset marker or when
         /// a web error occurs.
         /// </summary>
-        private string RequestLicense(LicStatusMode LicCodeType, bool showDlgWait = false)
+        private string RequestExternalIPAddress(LicStatusMode LicCodeType, bool showDlgWait = false)
         {
             String IpAddr = "";
 
@@ -464,33 +464,33 @@ namespace dranolix.Licensing
                 dlgWait.Update();
             }
 
-            string spName = GetServiceUrl(LicCodeType);
-            if (spName == StringTable.GetString(6107))
+            string strServiceUrl = GetServiceUrl(LicCodeType);
+            if (strServiceUrl == StringTable.GetString(6107))
             {
                 MessageBox.Show(String.Format(StringTable.GetString(11987), (LicCodeType == LicStatusMode.Online ? StringTable.GetString(12115): StringTable.GetString(12100))), StringTable.GetString(5872), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return IpAddr;
             }
 
-            CryptoLicenseEx rcrpLic = new CryptoLicenseEx();
+            CryptoLicenseEx serviceLicense = new CryptoLicenseEx();
 
-            rcrpLic.ValidationKey = cryptoLicense.ValidationKey;
-            rcrpLic.LicenseServiceUrl = spName;
-            bool ERR = false;
+            serviceLicense.ValidationKey = cryptoLicense.ValidationKey;
+            serviceLicense.LicenseServiceUrl = strServiceUrl;
+            bool bConnectionFailed = false;
 
             try
             {
                 // The settings path is always the floating one here, whatever LicCodeType was
                 // passed.
-                IpAddr = rcrpLic.CallWebMethod(StringTable.GetString(12132), new string[] { StringTable.GetString(11711), StringTable.GetString(10009) }, new string[] { AppId, GetSettingsFilePath(LicStatusMode.Floating) });
-                IpAddr = rcrpLic.DecryptValue(IpAddr);
+                IpAddr = serviceLicense.CallWebMethod(StringTable.GetString(12132), new string[] { StringTable.GetString(11711), StringTable.GetString(10009) }, new string[] { AppId, GetSettingsFilePath(LicStatusMode.Floating) });
+                IpAddr = serviceLicense.DecryptValue(IpAddr);
             }
             catch (System.Net.WebException)
             {
-                ERR = true;
+                bConnectionFailed = true;
             }
             finally
             {
-                rcrpLic.Destroy();
+                serviceLicense.Destroy();
             }
 
             // The wait dialog is closed before the error box is shown, so the two never stand
@@ -500,7 +500,7 @@ namespace dranolix.Licensing
                 dlgWait.ClosePleaseWaitDialog();
             }
 
-            if (ERR)
+            if (bConnectionFailed)
             {
                 IpAddr = "";
                 MessageBox.Show(String.Format(StringTable.GetString(12141), (LicCodeType == LicStatusMode.Online ? StringTable.GetString(12115): StringTable.GetString(12100))), StringTable.GetString(5872), MessageBoxButtons.OK, MessageBoxIcon.Warning);

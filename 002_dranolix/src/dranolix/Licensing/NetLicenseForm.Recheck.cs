@@ -45,7 +45,7 @@ namespace dranolix.Licensing
                     // returns right after a non-empty code is fetched.
                     if (ConnectivityChecker.IsConnected())
                     {
-                        ipAdr = RequestLicense(LicStatusMode.Floating, false);
+                        ipAdr = RequestExternalIPAddress(LicStatusMode.Floating, false);
 
                         // Being connected but getting an empty address from the request is treated
                         // as loss of the lease.
@@ -82,21 +82,21 @@ namespace dranolix.Licensing
                     cryptoLicense.SerialCode = code;
 
                     //Check Available
-                    string GHOSTnstCheck = string.Empty;
+                    string validationError = string.Empty;
                     string productName = ProductRegistry.GetProductName(AppId);
-                    if (TryValidateStatus(LicStatusMode.Floating, out GHOSTnstCheck) == false)
+                    if (TryValidateStatus(LicStatusMode.Floating, out validationError) == false)
                     {
                         currentStatus = LicStatusMode.Expired;
                         RaiseLicStatus(LicStatusMode.Expired);
                         ApplyLicenseStatus(currentStatus, false);
-                        MessageBox.Show(System.String.Format(StringTable.Get(8132), GHOSTnstCheck), StringTable.Get(5631), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(System.String.Format(StringTable.Get(8132), validationError), StringTable.Get(5631), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
 
-                    int revision = FetchRevision(code, "");
-                    // The usage limit is exclusive. For example, with a limit of 5, a revision of
-                    // 5 already closes access.
-                    if (revision >= cryptoLicense.LicenseCount)
+                    int registeredCount = FetchRegisteredCount(code, "");
+                    // The usage limit is exclusive. For example, with a limit of 5, a count of 5
+                    // already closes access.
+                    if (registeredCount >= cryptoLicense.LicenseCount)
                     {
                         currentStatus = LicStatusMode.Expired;
                         RaiseLicStatus(LicStatusMode.Expired);
@@ -104,17 +104,17 @@ namespace dranolix.Licensing
                         MessageBox.Show(System.String.Format(StringTable.Get(10900), productName), StringTable.Get(5631), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
-                    // A revision of 0 skips the stored-revision comparison.
-                    if (revision > 0)
+                    // A count of 0 skips the comparison with the registered code.
+                    if (registeredCount > 0)
                     {
-                        string storedRevision = cryptoLicense.GetRegistredFloatingLic();
-                        int current = FetchRevision(code, storedRevision);
-                        // The stored revision is read a second time before access is closed.
-                        // Closing happens only if both reads are below the fetched revision.
-                        if (revision > current)
+                        string registeredCode = cryptoLicense.GetRegistredFloatingLic();
+                        int current = FetchRegisteredCount(code, registeredCode);
+                        // The count with the registered code is read a second time before access
+                        // is closed. Closing happens only if both reads are below the first count.
+                        if (registeredCount > current)
                         {
-                            current = FetchRevision(code, storedRevision);
-                            if (revision > current)
+                            current = FetchRegisteredCount(code, registeredCode);
+                            if (registeredCount > current)
                             {
                                 currentStatus = LicStatusMode.Expired;
                                 RaiseLicStatus(LicStatusMode.Expired);
@@ -144,13 +144,13 @@ namespace dranolix.Licensing
             }
             if (cryptoLicense.AllowsOnlineCheck != true)       // The License code does not support names
             {
-                LicStatusMode tempVar = RefreshLicenseStatus(false, false);
-                if (tempVar == LicStatusMode.Expired)
+                LicStatusMode refreshedStatus = RefreshLicenseStatus(false, false);
+                if (refreshedStatus == LicStatusMode.Expired)
                 {
                     currentStatus = LicStatusMode.Expired;
                     RaiseLicStatus(LicStatusMode.Expired);
                 }
-                else if (tempVar == LicStatusMode.LicenseHandlerNotRan && (cryptoLicense.Status != LicenseStatus.Valid))
+                else if (refreshedStatus == LicStatusMode.LicenseHandlerNotRan && (cryptoLicense.Status != LicenseStatus.Valid))
                 {
                     // Any one of these failure flags is enough to expire the license. Other flags
                     // leave currentStatus unchanged.

@@ -79,7 +79,7 @@ namespace dranolix.Licensing
             return true;
         }
 
-        int FetchRevision(string serverAddress, string code)
+        int FetchRegisteredCount(string licenseCode, string registeredCode)
         {
             // -1 means "unknown". It is returned on any exception, an empty or null reply, or a
             // reply that is not an integer, so callers cannot tell these cases apart.
@@ -90,9 +90,9 @@ namespace dranolix.Licensing
                 string validCount = "";
 
                 string[] names = new string[] { StringTable.Get(9986), StringTable.Get(10009), StringTable.Get(10042) };
-                // The server address is encrypted and the application id is encoded before being
-                // sent. The code is sent as it is.
-                string[] values = new string[] { cryptoLicense.EncryptValue(serverAddress), ActivationCodeDecoder.Encode(AppId), code };
+                // The licence code is encrypted and the application id is encoded before being
+                // sent. The registered code is sent as it is.
+                string[] values = new string[] { cryptoLicense.EncryptValue(licenseCode), ActivationCodeDecoder.Encode(AppId), registeredCode };
                 validCount = cryptoLicense.CallWebMethod("datacntlic4", names, values);
 
                 // The reply is decrypted before parsing. An exception here is caught and ends in
@@ -121,7 +121,7 @@ namespace dranolix.Licensing
             set { activationMode = value; }
         }
 
-        public string ExternalIPAddress{  get { return defaultText; } }
+        public string ExternalIPAddress{  get { return externalIPAddress; } }
 
         internal dranolix.Licensing.General.LimitOptions LimitMode
         {
@@ -131,8 +131,8 @@ namespace dranolix.Licensing
 
         string LicSrvcSettingsFilePathInternet
         {
-            get { return applicationId; }
-            set { applicationId = value; }
+            get { return settingsFilePathInternet; }
+            set { settingsFilePathInternet = value; }
         }
         string LicSrvcSettingsFilePathNetwork
         {
@@ -166,13 +166,13 @@ namespace dranolix.Licensing
             {
                 // The flag is set before Close so it is already true while the close runs.
                 // Exceptions from Close are swallowed.
-                dialogShown = true;
+                closeAllowed = true;
                 Close();
             }
             catch { }
         }
 
-        void InitializeLicense(string csAppId, string brokerId, int cryptoKey)
+        void InitializeLicense(string csAppId, string validationKey, int cryptoKey)
         {
             InitializeComponent();
 
@@ -182,8 +182,8 @@ namespace dranolix.Licensing
             // below, because all of them are keyed by it. Its setter throws on null or whitespace.
             AppId = csAppId;
 
-            Crypto crypt_ex = new Crypto(cryptoKey);
-            IsTrial = crypt_ex.CheckTrial(AppId);
+            Crypto crypto = new Crypto(cryptoKey);
+            IsTrial = crypto.CheckTrial(AppId);
 
             serviceUrl = LicSrvcUrl.Load(AppId);
 
@@ -192,7 +192,7 @@ namespace dranolix.Licensing
 
             serialCodeStore = SerialCodeFile.Load(AppId);
 
-            cryptoLicense.ValidationKey = brokerId;
+            cryptoLicense.ValidationKey = validationKey;
             cryptoLicense.ProductCode = ProductCodes.Default;
 
             Environment.SpecialFolder specialCommonApplicationData = System.Environment.SpecialFolder.CommonApplicationData;
@@ -377,11 +377,11 @@ namespace dranolix.Licensing
                 {
                     // This is the number of runs left: a limit of 5 with 3 uses shows "2 times
                     // remining", and exactly 0 shows the exceeded message.
-                    int reminning = cryptoLicense.UsageLimit - cryptoLicense.UsageCount;
-                    if (reminning == 0)
+                    int remaining = cryptoLicense.UsageLimit - cryptoLicense.UsageCount;
+                    if (remaining == 0)
                         limitMsg = "Limit is exceeded";
                     else
-                        limitMsg = reminning + " times remining";
+                        limitMsg = remaining + " times remining";
                 }
                 // When both limits apply, the expiry text replaces the usage text, because
                 // limitMsg is overwritten here.

@@ -10,10 +10,9 @@ namespace dranolix.Licensing
 	{
 		#region Form events
 
-		private String GetActivationUrl(General.LicStatusMode intLicStatusMode)
+		private String GetStatusText(General.LicStatusMode intLicStatusMode)
 		{
-			// This only builds the status text shown to the user. No URL is involved, despite the
-			// method's name.
+			// This only builds the status text shown to the user.
 			if (intLicStatusMode == General.LicStatusMode.Manual)
 				return "Assistance status: Verifying '" + AppId + "' license code...";
 			else if (intLicStatusMode == General.LicStatusMode.Online)

@@ -81,8 +81,8 @@ namespace dranolix.Licensing
         /// Static defaults shared across all instances; changing them affects every dialog created
         /// afterwards.
         /// </summary>
-        private static string defaultText = "";
-        private static int defaultRevision = 17;
+        private static string externalIPAddress = "";
+        private static int WM_QUERYENDSESSION = 17;
         private bool limitsChecked=false;
         private A.LimitOptions currentLimits;
         private bool activationPending = false;
@@ -97,7 +97,7 @@ namespace dranolix.Licensing
 
         private LicStatusEventHandler licStatusHandler;        
 		private int activationMode = 0;
-		private string applicationId;
+		private string settingsFilePathInternet;
 		private string settingsFilePathNetwork;
 		private string appId = "";
 		private string appSubId = "";
@@ -105,7 +105,7 @@ namespace dranolix.Licensing
 		/// Static, so the flag is shared by every instance of the dialog in the process rather than
 		/// kept per form.
 		/// </summary>
-		private static bool dialogShown = false;
+		private static bool closeAllowed = false;
 		private A.CryptoLicenseEx cryptoLicense = new A.CryptoLicenseEx();
 		private App.LicenseStatus lastStatusCode;
 
