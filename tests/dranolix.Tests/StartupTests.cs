@@ -29,7 +29,7 @@ namespace dranolix.Licensing.Tests
                 Assert.Equal(Forms.Product, Forms.Get<TextBox>(form, "AppIdTextBox").Text);
                 // Eight groups of four hex digits: an MD5 of this machine's parts.
                 Assert.Matches("^[0-9A-F]{4}(" + StringTable.Str(1039) + "[0-9A-F]{4}){7}$", Forms.Get<TextBox>(form, "MachineCodeTextBox").Text);
-                Assert.Equal("Trial validation failed", Forms.Get<TextBox>(form, "SerialTextBox").Text);
+                Assert.Equal("Trial validation failed", Forms.Get<TextBox>(form, "StatusTextBox").Text);
 
                 // Closing hides the dialog and raises the refreshed status.
                 form.Close();

@@ -69,15 +69,15 @@ namespace dranolix.Licensing
             dpw.Show();
             dpw.Update();
 
-            string startUpTimeInfo = ActivationCodeDecoder.ConvertIpAndPortToUrl(txtServerAddress.Text, txtPortNum.Text) + Strings.S_CLIENTINFO;
+            string serviceUrl = ActivationCodeDecoder.ConvertIpAndPortToUrl(txtServerAddress.Text, txtPortNum.Text) + Strings.S_CLIENTINFO;
             string resultString = Strings.S_FALSE;
-            CryptoLicenseEx startUpInfo = new CryptoLicenseEx();
-            ProductInfo ls = ProductRegistry.FindProduct(appId);
-            startUpInfo.ValidationKey = ls.ValidationKey;
-            startUpInfo.LicenseServiceUrl = startUpTimeInfo;
+            CryptoLicenseEx serviceLicense = new CryptoLicenseEx();
+            ProductInfo product = ProductRegistry.FindProduct(appId);
+            serviceLicense.ValidationKey = product.ValidationKey;
+            serviceLicense.LicenseServiceUrl = serviceUrl;
             try
             {
-                resultString = startUpInfo.CallWebMethod(Strings.S_URLEXECUTENETWORK,
+                resultString = serviceLicense.CallWebMethod(Strings.S_URLEXECUTENETWORK,
                     new string[] { Strings.S_PARAMTESTCONNECTION },
                     new string[] { ActivationCodeDecoder.Encode(appId) });
             }
@@ -87,7 +87,7 @@ namespace dranolix.Licensing
             }
             finally
             {
-                startUpInfo.Destroy();
+                serviceLicense.Destroy();
             }
             dpw.ClosePleaseWaitDialog();
 

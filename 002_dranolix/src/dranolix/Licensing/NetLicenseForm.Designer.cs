@@ -45,7 +45,7 @@ namespace dranolix.Licensing
             this.FifthGroupBox = new System.Windows.Forms.GroupBox();
             this.SecondGroupBox = new System.Windows.Forms.GroupBox();
             this.FloatingInfoButton = new System.Windows.Forms.Button();
-            this.SerialTextBox = new System.Windows.Forms.TextBox();
+            this.StatusTextBox = new System.Windows.Forms.TextBox();
             this.MachineCodeTextBox = new System.Windows.Forms.TextBox();
             this.ContactLabel = new System.Windows.Forms.Label();
             this.StatusLabel = new System.Windows.Forms.Label();
@@ -365,18 +365,18 @@ namespace dranolix.Licensing
             this.FloatingInfoButton.UseVisualStyleBackColor = true;
             this.FloatingInfoButton.Click += new System.EventHandler(this.OnShowFloatingInfoClick);
             // 
-            // SerialTextBox
+            // StatusTextBox
             // 
-            this.SerialTextBox.BackColor = System.Drawing.SystemColors.Control;
-            this.SerialTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.SerialTextBox.Font = new System.Drawing.Font(App.StringTable.Get(2227), 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.SerialTextBox.Location = new System.Drawing.Point(24, 88);
-            this.SerialTextBox.Name = App.StringTable.Get(3927);
-            this.SerialTextBox.ReadOnly = true;
-            this.SerialTextBox.Size = new System.Drawing.Size(469, 15);
-            this.SerialTextBox.TabIndex = 5;
-            this.SerialTextBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            this.SerialTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.IgnoreKeyPress);
+            this.StatusTextBox.BackColor = System.Drawing.SystemColors.Control;
+            this.StatusTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.StatusTextBox.Font = new System.Drawing.Font(App.StringTable.Get(2227), 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.StatusTextBox.Location = new System.Drawing.Point(24, 88);
+            this.StatusTextBox.Name = App.StringTable.Get(3927);
+            this.StatusTextBox.ReadOnly = true;
+            this.StatusTextBox.Size = new System.Drawing.Size(469, 15);
+            this.StatusTextBox.TabIndex = 5;
+            this.StatusTextBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.StatusTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.IgnoreKeyPress);
             // 
             // MachineCodeTextBox
             // 
@@ -643,7 +643,7 @@ namespace dranolix.Licensing
             this.Controls.Add(this.AdminActivateButton);
             this.Controls.Add(this.ValidityTextBox);
             this.Controls.Add(this.EighthGroupBox);
-            this.Controls.Add(this.SerialTextBox);
+            this.Controls.Add(this.StatusTextBox);
             this.Controls.Add(this.StatusLabel);
             this.Controls.Add(this.SixthGroupBox);
             this.Controls.Add(this.SeventhGroupBox);

@@ -148,17 +148,17 @@ namespace dranolix.Licensing
 
 		/// <summary>
 		/// Sets control visibility and text for lms. The combo handlers pass Expired with
-		/// bShowPleaseWait true, so the ActivationType overrides are skipped and the user's choice
+		/// bKeepSelection true, so the ActivationType overrides are skipped and the user's choice
 		/// stays.
 		/// </summary>
-		private void ApplyLicenseStatus(LicStatusMode lms, bool bShowPleaseWait = false)
+		private void ApplyLicenseStatus(LicStatusMode lms, bool bKeepSelection = false)
         {
 	        currentStatus = lms;
             bool bServerSettingsIsVisible = IsRunAsAdministrator();
             // True for every state except Expired, RequiresActivation and Evaluation. Those three
             // take the combo-driven layout and return early.
-            bool bItsEvaluation = (lms != LicStatusMode.Expired && lms != LicStatusMode.RequiresActivation && lms != LicStatusMode.Evaluation);
-            if (bItsEvaluation == false)
+            bool bIsInstalled = (lms != LicStatusMode.Expired && lms != LicStatusMode.RequiresActivation && lms != LicStatusMode.Evaluation);
+            if (bIsInstalled == false)
             {
 	            // Under the VM limit only the first row of both combos can be used.
 	            if( LimitMode == LimitOptions.VM )
@@ -171,9 +171,9 @@ namespace dranolix.Licensing
 		            SecondComboBox.Enabled = false;
 	            }
             }
-            if (bItsEvaluation == false)
+            if (bIsInstalled == false)
             {
-	            if (bShowPleaseWait == false)
+	            if (bKeepSelection == false)
 	            {
 		            // Types 1 to 3 select row 0 and types 4 to 6 select row 1. Types 2 and 5 lock
 		            // the second combo to row 0, and types 3 and 6 lock it to row 1.
@@ -211,19 +211,19 @@ namespace dranolix.Licensing
             int iLicType = FirstComboBox.SelectedIndex;
             int iLicEvalType = SecondComboBox.SelectedIndex;
             int iServerType = ModeComboBox.SelectedIndex;
-            FirstComboBox.Visible = !bItsEvaluation;
-            SecondComboBox.Visible = !bItsEvaluation && iLicType == 0;
-            ModeComboBox.Visible = !bItsEvaluation && iLicType == 1;
-            VersionTextBox.Visible = bItsEvaluation;
-            ModeTextBox.Visible = bItsEvaluation;
-            ActivateFloatingButton.Visible = !bItsEvaluation && iLicType == 0 && iLicEvalType == 0;
-            ActivateLeasedButton.Visible = !bItsEvaluation && iLicType == 0 && iLicEvalType == 1;
-            ActivateOnlineButton.Visible = !bItsEvaluation && iLicType == 1 && iServerType == 0;
-            ActivateManualButton.Visible = !bItsEvaluation && iLicType == 1 && iServerType == 1;
-            ReturnFloatingButton.Visible = bItsEvaluation && lms == LicStatusMode.Floating;
-            ReturnLeasedButton.Visible = bItsEvaluation && lms == LicStatusMode.Leased;
-            ReturnOnlineButton.Visible = bItsEvaluation && lms == LicStatusMode.Online;
-            ReturnManualButton.Visible = bItsEvaluation && lms == LicStatusMode.Manual;
+            FirstComboBox.Visible = !bIsInstalled;
+            SecondComboBox.Visible = !bIsInstalled && iLicType == 0;
+            ModeComboBox.Visible = !bIsInstalled && iLicType == 1;
+            VersionTextBox.Visible = bIsInstalled;
+            ModeTextBox.Visible = bIsInstalled;
+            ActivateFloatingButton.Visible = !bIsInstalled && iLicType == 0 && iLicEvalType == 0;
+            ActivateLeasedButton.Visible = !bIsInstalled && iLicType == 0 && iLicEvalType == 1;
+            ActivateOnlineButton.Visible = !bIsInstalled && iLicType == 1 && iServerType == 0;
+            ActivateManualButton.Visible = !bIsInstalled && iLicType == 1 && iServerType == 1;
+            ReturnFloatingButton.Visible = bIsInstalled && lms == LicStatusMode.Floating;
+            ReturnLeasedButton.Visible = bIsInstalled && lms == LicStatusMode.Leased;
+            ReturnOnlineButton.Visible = bIsInstalled && lms == LicStatusMode.Online;
+            ReturnManualButton.Visible = bIsInstalled && lms == LicStatusMode.Manual;
             // Server settings are editable only when running as administrator.
             EighthGroupBox.Enabled = bServerSettingsIsVisible;
             NinthGroupBox.Visible = bServerSettingsIsVisible;
@@ -245,7 +245,7 @@ namespace dranolix.Licensing
 	            AdminActivateButton.Hide();
 	            ValidityLabel.Text = bServerSettingsIsVisible ? "" : StringTable.GetString(13097);
             }
-            if (bItsEvaluation == false)
+            if (bIsInstalled == false)
             {
 	            ValidityTextBox.Text = "";
 

@@ -353,13 +353,13 @@ namespace dranolix.Licensing
             dranolix.Licensing.General.LicStatusMode lsm;
             if (lcm == Licensing.General.LicCodeMode.Invalid)
             {
-                SerialTextBox.ForeColor = System.Drawing.Color.Red;
+                StatusTextBox.ForeColor = System.Drawing.Color.Red;
                 // A missing serial code (null or empty) is reported as "Invalid". A code that is
                 // present but rejected is reported as a failed trial validation.
                 if (cryptoLicense.SerialCode == "" || cryptoLicense.SerialCode == null)
-                    SerialTextBox.Text = "Invalid";
+                    StatusTextBox.Text = "Invalid";
                 else
-                    SerialTextBox.Text = "Trial validation failed";
+                    StatusTextBox.Text = "Trial validation failed";
                 lsm = Licensing.General.LicStatusMode.Invalid;
             }
             else
@@ -428,16 +428,16 @@ namespace dranolix.Licensing
 
                 if (licenseStatus != LicenseStatus.Valid)
                 {
-                    SerialTextBox.ForeColor = System.Drawing.Color.Red;
-                    SerialTextBox.Text = "Invalid";
+                    StatusTextBox.ForeColor = System.Drawing.Color.Red;
+                    StatusTextBox.Text = "Invalid";
                 }
                 else
                 {
-                    SerialTextBox.ForeColor = System.Drawing.Color.Green;
+                    StatusTextBox.ForeColor = System.Drawing.Color.Green;
                     if (lcm == dranolix.Licensing.General.LicCodeMode.Evaluation)
-                        SerialTextBox.Text = "Activated Evaluation           " + s;
+                        StatusTextBox.Text = "Activated Evaluation           " + s;
                     else
-                        SerialTextBox.Text = "Activated by license code   " + s;
+                        StatusTextBox.Text = "Activated by license code   " + s;
                 }
             }
 
@@ -453,7 +453,7 @@ namespace dranolix.Licensing
 
             if (showMessage)
             {
-                MessageBox.Show(SerialTextBox.Text, "License status", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(StatusTextBox.Text, "License status", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
 
             // The pending flag is cleared on every path, including Invalid, before the new status

@@ -44,7 +44,7 @@ namespace dranolix.Licensing
         private System.Windows.Forms.Button FloatingInfoButton;
         private System.Windows.Forms.Button OnlineInfoButton;
         private System.Windows.Forms.GroupBox ThirdGroupBox;
-        private System.Windows.Forms.TextBox SerialTextBox;
+        private System.Windows.Forms.TextBox StatusTextBox;
         private System.Windows.Forms.TextBox MachineCodeTextBox;
         private System.Windows.Forms.Label ServerLabel;
         private System.Windows.Forms.Label ContactLabel;
