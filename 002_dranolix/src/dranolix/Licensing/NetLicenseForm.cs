@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using A = dranolix.Licensing.General;
+using dranolix.Licensing.General;
 
 namespace dranolix.Licensing
 {
@@ -84,7 +84,7 @@ namespace dranolix.Licensing
         private static string externalIPAddress = "";
         private static int WM_QUERYENDSESSION = 17;
         private bool limitsChecked=false;
-        private A.LimitOptions currentLimits;
+        private LimitOptions currentLimits;
         private bool activationPending = false;
 
         private DlgPleaseWait waitDialog;
@@ -93,7 +93,7 @@ namespace dranolix.Licensing
         /// wait dialog.
         /// </summary>
         public bool _showDlgWait = true;		
-		private A.LicStatusMode currentStatus;
+		private LicStatusMode currentStatus;
 
         private LicStatusEventHandler licStatusHandler;        
 		private int activationMode = 0;
@@ -106,7 +106,7 @@ namespace dranolix.Licensing
 		/// kept per form.
 		/// </summary>
 		private static bool closeAllowed = false;
-		private A.CryptoLicenseEx cryptoLicense = new A.CryptoLicenseEx();
+		private CryptoLicenseEx cryptoLicense = new CryptoLicenseEx();
 		private App.LicenseStatus lastStatusCode;
 
 
